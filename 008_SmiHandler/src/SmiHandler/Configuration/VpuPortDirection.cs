@@ -1,0 +1,9 @@
+namespace torneTec.Veos.Common.Libraries.SmiHandler.Configuration
+{
+    public enum VpuPortDirection
+    {
+        In,
+        Out,
+        InOut
+    }
+}

@@ -1,0 +1,23 @@
+using torneTec.Veos.Common.Libraries.BuilderCore.Messages;
+using torneTec.Veos.Common.Libraries.VeosTypes;
+
+namespace torneTec.Veos.Common.Plugins.ComCodeGenerator.Messages
+{
+    public class NoBitSize: RawBuilderMessage
+    {
+        #region --constructor--
+        
+        public NoBitSize(string signalName)
+            : base(Severity.Warning)
+        {
+            this.ModuleName = "ComCodeGenerator";
+            this.MainModuleNumber = 99;
+            this.SubModuleNumber = 1320;
+            this.MessageCode = 5;
+            this.DialogFormat = DialogFormat.WithButtonAlwaysShow;
+            this.AddParameter(signalName);
+            
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using torneTec.Veos.Common.Libraries.BuilderCore.Messages;
+using torneTec.Veos.Common.Libraries.VeosTypes;
+
+namespace torneTec.Veos.Common.Plugins.ComCodeGenerator.Messages
+{
+    public class NoSignalLength: RawBuilderMessage
+    {
+        #region --constructor--
+        
+        public NoSignalLength(Object signalName)
+            : base(Severity.Warning)
+        {
+            this.ModuleName = "ComCodeGenerator";
+            this.MainModuleNumber = 99;
+            this.SubModuleNumber = 1320;
+            this.MessageCode = 12;
+            this.DialogFormat = DialogFormat.WithButtonAlwaysShow;
+            this.AddParameter(signalName);
+            
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace torneTec.Veos.Common.Plugins.ComCodeGenerator.Internal.ModuleView
+{
+    internal interface IValidate
+    {
+        void Validate();
+    }
+}

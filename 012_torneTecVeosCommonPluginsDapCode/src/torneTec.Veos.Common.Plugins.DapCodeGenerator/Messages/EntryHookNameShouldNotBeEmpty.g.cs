@@ -1,0 +1,17 @@
+using torneTec.Veos.Common.Libraries.BuilderCore.Messages;
+using torneTec.Veos.Common.Libraries.VeosTypes;
+
+namespace torneTec.Veos.Common.Plugins.DapCodeGenerator.Messages
+{
+    public class EntryHookNameShouldNotBeEmpty : RawBuilderMessage
+    {
+        public EntryHookNameShouldNotBeEmpty() : base(Severity.Error)
+        {
+            ModuleName = @"DapCodeGenerator";
+            MainModuleNumber = 99;
+            SubModuleNumber = 1330;
+            MessageCode = 1;
+            DialogFormat = DialogFormat.BuilderWithHotline;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace torneTec.Veos.Common.Plugins.EcumCodeGenerator
+{
+    public interface IEcumConfiguration
+    {
+        IEcumCodeConfiguration CodeConfiguration
+        { get; }
+        
+        IEcumRteConfiguration RteConfiguration
+        { get; }
+
+        void Validate();
+    }
+}

@@ -1,0 +1,11 @@
+namespace torneTec.Veos.Common.Plugins.EcumCodeGenerator
+{
+    public interface IEcumUserConfiguration
+    {
+        string Name
+        { get; }
+
+        int Index
+        { get; }
+    }
+}

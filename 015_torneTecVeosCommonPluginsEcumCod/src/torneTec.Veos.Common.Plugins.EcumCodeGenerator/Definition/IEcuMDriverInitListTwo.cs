@@ -1,0 +1,18 @@
+using System.ComponentModel;
+using torneTec.CmnEcuConfigBaseServices;
+
+namespace torneTec.Veos.Common.Plugins.EcumCodeGenerator.Definition
+{
+    public interface IEcuMDriverInitListTwo: IModuleContainer
+    {
+        #region Properties
+
+        [Description("This container describes one entry in a driver init list.")]
+        IContainers<IEcuMDriverInitItem2> EcuMDriverInitItem
+        {
+            get;
+        }
+
+        #endregion
+    }
+}
