@@ -26,8 +26,8 @@ namespace torneTec.Veos.Common.Applications.VpuGenerator
         protected override void ConnectRequiredInternal()
         {
             IList<IOffSimRawMessage> isNew = new List<IOffSimRawMessage>();
-            MessageBrowserPanel =  ComponentFoundation.ComponentContainer.Default.InitiateLifeCycleForComponent<IMessageBrowserPanel>(isNew, false);
-            SystemBuilder = ComponentFoundation.ComponentContainer.Default.InitiateLifeCycleForComponent<ISystemBuilder>(isNew, false);
+            MessageBrowserPanel =  ComponentContainer.Default.InitiateLifeCycleForComponent<IMessageBrowserPanel>(isNew, false);
+            SystemBuilder = ComponentContainer.Default.InitiateLifeCycleForComponent<ISystemBuilder>(isNew, false);
         }
 
         protected override void CreateParts()

@@ -1,0 +1,36 @@
+using torneTec.Veos.Common.Libraries.BuilderTypes.Output;
+
+namespace torneTec.Veos.Common.Libraries.BuilderCore.Output
+{
+    /// <summary>
+    /// Gives the log files of the builder, as its logging preferences ask for them.
+    /// </summary>
+    public static class LogManager
+    {
+        /// <summary>
+        /// Gets the log of the build process, or null if none is written.
+        /// </summary>
+        public static ILogWriter BuildLog
+        {
+            get { return GetLog(BuilderCore.Default.Preferences.BuildProcessLogging); }
+        }
+
+        /// <summary>
+        /// Gets the log of the code generation, or null if none is written.
+        /// </summary>
+        public static ILogWriter CodeGenerationLog
+        {
+            get { return GetLog(BuilderCore.Default.Preferences.CodeGenerationLogging); }
+        }
+
+        private static ILogWriter GetLog(LoggingPreferences preferences)
+        {
+            if (!preferences.CreateLogFile || string.IsNullOrEmpty(preferences.LogFilePath) || preferences.LogFileDetailLevel == VerbosityLevel.Silent)
+            {
+                return null;
+            }
+
+            return LogWriter.Open(preferences.LogFilePath);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace torneTec.Veos.Common.Libraries.WcfTypes
+{
+    /// <summary>
+    /// Describes the properties of a downloaded simulation system. Only the service contract of the simulator kernel names it; the kernel is not part of this program.
+    /// </summary>
+    public interface ISimulationSystemProperties
+    {
+    }
+}
