@@ -19,7 +19,7 @@ namespace torneTec.CmnEcuConfigBaseServices
     public static string GetAssemblyDir()
     {
       string codeBase = typeof(FileHelper).Assembly.CodeBase;
-      codeBase = codeBase.Remove(0, "file:///".Length);
+      codeBase = new Uri(codeBase).LocalPath;
       codeBase = Path.GetDirectoryName(codeBase);
       return codeBase;
     }
@@ -39,13 +39,13 @@ namespace torneTec.CmnEcuConfigBaseServices
       relativePathToConvert = relativePathToConvert.Replace("/", "\\");
       if (!relativePathToConvert.StartsWith("..\\") && !relativePathToConvert.StartsWith(".\\"))
       {
-        return relativePathToConvert;
+        return relativePathToConvert.Replace('\\', Path.DirectorySeparatorChar);
       }
       if (relativePathToConvert.StartsWith(".\\"))
       {
         relativePathToConvert = relativePathToConvert.Remove(0, 2);
       }
-      return string.Concat(absoluteMainPath, Path.DirectorySeparatorChar, relativePathToConvert);
+      return string.Concat(absoluteMainPath, Path.DirectorySeparatorChar, relativePathToConvert).Replace('\\', Path.DirectorySeparatorChar);
     }
 
     public static string ConvertToRelativePath(string mainDirPath, string absoluteFilePath)

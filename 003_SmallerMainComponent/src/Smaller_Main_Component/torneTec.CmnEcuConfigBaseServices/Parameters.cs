@@ -110,7 +110,7 @@ namespace torneTec.CmnEcuConfigBaseServices
         /// </summary>
         public void Apply()
         {
-            if (this.root != null && this.root.CurrentOperationMode != Module.OperationMode.Disabled)
+            if (this.root != null && this.root.CurrentOperationMode != OperationMode.NORMAL)
             {
                 this.parameters = new List<ParameterBase>(this.tempParameters);
             }
@@ -121,7 +121,7 @@ namespace torneTec.CmnEcuConfigBaseServices
         /// </summary>
         public void Cancel()
         {
-            if (this.root != null && this.root.CurrentOperationMode != Module.OperationMode.Disabled)
+            if (this.root != null && this.root.CurrentOperationMode != OperationMode.NORMAL)
             {
                 this.tempParameters = new List<ParameterBase>(this.parameters);
             }
@@ -365,7 +365,7 @@ namespace torneTec.CmnEcuConfigBaseServices
         /// <returns>the focused parameter list.</returns>
         private List<ParameterBase> GetFocusedList()
         {
-            if (this.root != null && this.root.CurrentOperationMode != Module.OperationMode.Disabled)
+            if (this.root != null && this.root.CurrentOperationMode != OperationMode.NORMAL)
             {
                 if (this.tempParameters == null)
                 {

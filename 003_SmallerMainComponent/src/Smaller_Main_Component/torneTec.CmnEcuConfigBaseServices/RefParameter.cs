@@ -81,7 +81,7 @@ namespace torneTec.CmnEcuConfigBaseServices
         /// </summary>
         public override void Apply()
         {
-            if (this.root != null && this.root.CurrentOperationMode != Module.OperationMode.Disabled)
+            if (this.root != null && this.root.CurrentOperationMode != OperationMode.NORMAL)
             {
                 this.destinationReference = this.tempDestinationReference;
                 this.reference = this.tempReference;
@@ -93,7 +93,7 @@ namespace torneTec.CmnEcuConfigBaseServices
         /// </summary>
         public override void Cancel()
         {
-            if (this.root != null && this.root.CurrentOperationMode != Module.OperationMode.Disabled)
+            if (this.root != null && this.root.CurrentOperationMode != OperationMode.NORMAL)
             {
                 this.tempDestinationReference = this.destinationReference;
                 this.tempReference = this.reference;
@@ -106,7 +106,7 @@ namespace torneTec.CmnEcuConfigBaseServices
         /// <returns>the focused destination reference.</returns>
         private DestinationRefAttribute GetFocusedDestinationReference()
         {
-            if (this.root != null && this.root.CurrentOperationMode != Module.OperationMode.Disabled)
+            if (this.root != null && this.root.CurrentOperationMode != OperationMode.NORMAL)
             {
                 return this.tempDestinationReference;
             }
@@ -120,7 +120,7 @@ namespace torneTec.CmnEcuConfigBaseServices
         /// <param name="value">the value.</param>
         private void SetFocusedDestinationReference(DestinationRefAttribute value)
         {
-            if (this.root != null && this.root.CurrentOperationMode != Module.OperationMode.Disabled)
+            if (this.root != null && this.root.CurrentOperationMode != OperationMode.NORMAL)
             {
                 this.tempDestinationReference = value;
             }
@@ -139,7 +139,7 @@ namespace torneTec.CmnEcuConfigBaseServices
         /// <returns>the focused reference.</returns>
         private string GetFocusedReference()
         {
-            if (this.root != null && this.root.CurrentOperationMode != Module.OperationMode.Disabled)
+            if (this.root != null && this.root.CurrentOperationMode != OperationMode.NORMAL)
             {
                 return this.tempReference;
             }
@@ -153,7 +153,7 @@ namespace torneTec.CmnEcuConfigBaseServices
         /// <param name="value">the value.</param>
         private void SetFocusedReference(string value)
         {
-            if (this.root != null && this.root.CurrentOperationMode != Module.OperationMode.Disabled)
+            if (this.root != null && this.root.CurrentOperationMode != OperationMode.NORMAL)
             {
                 this.tempReference = value;
             }

@@ -45,6 +45,7 @@ namespace torneTec.CmnEcuConfigBaseServices {
     }
     public enum EnumModuleSupportedConfigVariants {
         VARIANT_UNSPECIFIED,
+        NULL = 1,
         VARIANT_PRE_COMPILE = 2,
         VARIANT_LINK_TIME,
         VARIANT_POST_BUILD,
@@ -233,7 +234,7 @@ namespace torneTec.CmnEcuConfigBaseServices {
         int Add(object name, Guid guid);
         Guid GetSourceGuid(int index);
     }
-    public interface ISynchronizable : IEquatable<ISynchronizable> {
+    public interface ISynchronizable : IEquatable<ISynchronizable>, IApplyCancel {
         void Init(Module root);
     }
     public interface IUserAttributeProvider {
@@ -251,6 +252,7 @@ namespace torneTec.CmnEcuConfigBaseServices {
     public delegate void ModuleChangedEventHandler(object sender, ModuleChangedArgs e);
     public enum OperationMode {
         NORMAL,
+        Experiment = NORMAL,
         APPLY_CANCEL,
         APPLY,
         CANCEL,
