@@ -15,5 +15,14 @@ namespace torneTec.Veos.Common.Libraries.VeosCore
         {
             get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tsm"); }
         }
+
+        /// <summary>
+        /// Creates the access of the system builder to the folders of the simulator.
+        /// </summary>
+        /// <returns>The access.</returns>
+        public static SystemBuilderAccessor CreateSystemBuilderAccessor()
+        {
+            return new SystemBuilderAccessor();
+        }
     }
 }

@@ -79,7 +79,7 @@ namespace torneTec.Veos.Common.Components
                 if (pathVarName != string.Empty)
                 {
                     oldPathValue = Environment.GetEnvironmentVariable(pathVarName);
-                    oldPathValue = Path.Combine(VeosCore.SimulatorCore.TsmRoot, BinarySubDirectoryName) + ";" + oldPathValue;
+                    oldPathValue = Path.Combine(VeosCore.SimulatorCore.TsmRoot, BinarySubDirectoryName) + Path.PathSeparator + oldPathValue;
                 }
                 else
                 {

@@ -72,7 +72,7 @@ namespace torneTec.Veos.Common.Components.BuildManager.Internal
         {
             BuilderCore.Default.WriteLineToOutput("GENERATING SYMBOL TABLE", true);
 
-            string workingDir = @"." + workingDirectory + @"\";
+            string workingDir = @"." + workingDirectory + Path.DirectorySeparatorChar;
             string moduleName = workingDir + targetBuilder.ModuleName;
 
             ArrayList fileNames = new ArrayList();

@@ -1,0 +1,6 @@
+#include "Model.h"
+
+void Task0(void)
+{
+    Model_Step();
+}
