@@ -21,9 +21,9 @@ namespace torneTec.Veos.Common.Components.BuildManager.Exceptions
         /// Creates the exception with its cause.
         /// </summary>
         /// <param name="message">The text of the reported message.</param>
-        /// <param name="innerException">The cause (not kept: <see cref="OffSimBaseException"/> takes none).</param>
+        /// <param name="innerException">The cause.</param>
         public BuildManagerException(string message, Exception innerException)
-            : base(message)
+            : base(message, innerException)
         {
         }
     }

@@ -15,5 +15,15 @@ namespace torneTec.Veos.Common.Libraries.VeosTypes
             : base(message)
         {
         }
+
+        /// <summary>
+        /// Creates a new exception with the exception that caused it.
+        /// </summary>
+        /// <param name="message">The message of the exception.</param>
+        /// <param name="innerException">The exception that caused this one.</param>
+        public OffSimBaseException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
     }
 }
