@@ -83,7 +83,7 @@ namespace torneTec.TargetLink.SWContainerImportExportHandler
           {
                     
             ContainerSynchronizationController syncController = new ContainerSynchronizationController();
-            syncController.Initialize(fileInfo.DirectoryName + "\\" + ddContainer.CatalogFileName,
+            syncController.Initialize(Path.Combine(fileInfo.DirectoryName, ddContainer.CatalogFileName),
               fileInfo.FullName, catalog, ddContainer.Path, ddContainer.Uuid);
 
             if (startMsgContext.AnyError)
