@@ -33,7 +33,7 @@ namespace torneTec.Veos.Common.Libraries.VeosObjectModel.Classes.Base
 			}
 			catch (Exception ex)
 			{
-				Core.UnhandledExceptionFilter.ManageExceptionWithSubmitMessage(ex);
+				VeosCore.Core.UnhandledExceptionFilter.ManageExceptionWithSubmitMessage(ex);
 			}
 
 			return false;

@@ -26,7 +26,7 @@ namespace torneTec.Veos.Common.Libraries.VeosObjectModel.Classes.Base
       /// <param name="propertyField">The property field in the property set method</param>
       /// <param name="newValue">The new value to assign to the property</param>
       /// <param name="emptyAction">An empty action such as ()=>{}, created within the set accessor, from which the property name is derived.</param>
-      public static void SetPropertyValue<TSource,TValue>(this TSource source, ref TValue propertyField, TValue newValue, Action emptyAction, PropertyChangedEventHandler changedEventHandler,PropertyChangingEventHandler changingEventHandler=null) 
+      public static void SetPropertyValue<TSource,TValue>(this TSource source, ref TValue propertyField, TValue newValue, Action emptyAction, PropertyChangedEventHandler changedEventHandler=null,PropertyChangingEventHandler changingEventHandler=null) 
       where TSource:INotifyPropertyChanged
       {
          DoSetPropertyValue<TSource, TValue>(source, ref propertyField, newValue, emptyAction, changingEventHandler, changedEventHandler);

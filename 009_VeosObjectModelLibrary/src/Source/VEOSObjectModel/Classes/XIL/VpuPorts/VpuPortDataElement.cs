@@ -8,6 +8,7 @@ namespace torneTec.Veos.Common.Libraries.VeosObjectModel.Classes
     using torneTec.Veos.Common.Libraries.VeosObjectModel.Classes.Base;
     using torneTec.Veos.Common.Libraries.VeosObjectModel.Messages;
     using torneTec.Veos.Common.Libraries.VeosObjectModel.Properties;
+    using torneTec.Veos.Common.Libraries.VeosTypes;
     using torneTec.Veos.Common.Libraries.VeosObjectModel.Validation;
 
     /// <summary>
