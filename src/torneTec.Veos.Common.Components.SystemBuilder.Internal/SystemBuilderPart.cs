@@ -6,7 +6,7 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
     internal class SystemBuilderPart : ISystemBuilder
     {
         /// <summary>
-        /// Creates the builder of a simulation system.
+        /// Creates the builder of a simulation system, with the simulation system named after the output file.
         /// </summary>
         /// <param name="outputFile">The .osa file the simulation system is written to.</param>
         /// <returns>The builder.</returns>

@@ -1,27 +1,49 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml;
 using torneTec.Veos.Common.Components.BuildManager.Internal;
+using torneTec.Veos.Common.Components.SystemBuilder.ET;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Build;
+using torneTec.Veos.Common.Libraries.SmiHandler.Configuration;
+using torneTec.Veos.Common.Libraries.SmiReader;
+using torneTec.Veos.Common.Libraries.VeosObjectModel;
+using SmiPortDirection = torneTec.Veos.Common.Libraries.SmiHandler.Configuration.VpuPortDirection;
+using VpuPortDirection = torneTec.Veos.Common.Libraries.VeosObjectModel.VpuPortDirection;
 
 namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
 {
     /// <summary>
-    /// Holds what one VPU is built from and with.
+    /// Builds one VPU of a simulation system from its input file: gives the VPU its ports, tasks and files and
+    /// writes its generated code.
     /// </summary>
     internal class VpuBuilder : IVpuBuilder
     {
+        #region Constructors
+
         /// <summary>
         /// Creates the builder of a VPU.
         /// </summary>
         /// <param name="inputFile">The input file (.smi or .ctlgz).</param>
-        public VpuBuilder(string inputFile)
+        /// <param name="vpu">The VPU in the simulation system.</param>
+        public VpuBuilder(string inputFile, IVpu vpu)
         {
             this.InputFile = inputFile;
+            this.Vpu = vpu;
             this.BuildSettings = new VpuBuildSettings();
             this.CodeAnalysisSettings = new CodeAnalysisSettings();
             this.MakePackage = new MakePackage();
         }
 
+        #endregion
+
+        #region Properties
+
         /// <summary>Gets the input file.</summary>
         public string InputFile { get; private set; }
+
+        /// <summary>Gets the VPU.</summary>
+        public IVpu Vpu { get; private set; }
 
         /// <summary>Gets the settings of the VPU's build.</summary>
         public VpuBuildSettings BuildSettings { get; private set; }
@@ -34,5 +56,107 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
 
         /// <summary>Gets or sets the directory the VPU's generated and built files are written to.</summary>
         public string TargetDirectory { get; set; }
+
+        #endregion
+
+        #region Internal Methods
+
+        /// <summary>
+        /// Creates the VPU from its input file: reads the SMI file, has the SMI handler write the application frame
+        /// (AppFrm_generated.c) into the target directory, and gives the VPU its target, ports, tasks and variable
+        /// description.
+        /// </summary>
+        /// <returns>Whether the VPU was created; if not, a message says why.</returns>
+        internal bool CreateVpu()
+        {
+            if (!string.Equals(Path.GetExtension(this.InputFile), ".smi", StringComparison.OrdinalIgnoreCase))
+            {
+                throw new SystemBuilderException(string.Format("Building a VPU from {0} is not available yet: only .smi model interfaces are built.", Path.GetFileName(this.InputFile)));
+            }
+
+            SmiParseInfo parseInfo;
+            try
+            {
+                parseInfo = SmiParser.Parse(this.InputFile);
+            }
+            catch (Exception e) when (e is XmlException || e is IOException || e is UnauthorizedAccessException)
+            {
+                new SmiFileCannotBeReadMessage(this.InputFile, e.Message).Submit();
+                return false;
+            }
+
+            ISmiHandlerConfiguration configuration = new Libraries.SmiHandler.SmiHandler().GetConfiguration(parseInfo, this.TargetDirectory);
+
+            this.Vpu.TargetSimulationModule.TsmIdentifier = this.BuildSettings.TargetBoardName + "_" + this.BuildSettings.CompilerName;
+            this.Vpu.TargetSoftware.Configuration.SmartFeatureManagerConfiguration.HasDsDaq = configuration.DaqType == DaqType.DsDaq;
+            this.AddPorts(parseInfo, configuration);
+            this.AddTasks(configuration);
+            if (!string.IsNullOrWhiteSpace(parseInfo.VariableDescription))
+            {
+                string smiDirectory = Path.GetDirectoryName(Path.GetFullPath(this.InputFile));
+                this.Vpu.VpuFileReferences.AddNewVariableDescription().SetFileName(Path.Combine(smiDirectory, parseInfo.VariableDescription));
+            }
+
+            return true;
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Gives the VPU a port for each port of the SMI handler's configuration: a vectorial port for an array
+        /// variable, else a scalar one, with its initial values; the ports' elements get consecutive access indices.
+        /// </summary>
+        private void AddPorts(SmiParseInfo parseInfo, ISmiHandlerConfiguration configuration)
+        {
+            uint accessIndex = 0;
+            foreach (var ports in parseInfo.Ports.Zip(configuration.VpuPorts, (smiPort, handlerPort) => new { smiPort, handlerPort }))
+            {
+                ISmiHandlerVpuPort handlerPort = ports.handlerPort;
+                IVpuPortBase port;
+                if (ports.smiPort.ArrayWidth == null)
+                {
+                    IScalarVpuPort scalarPort = this.Vpu.AddNewScalarVpuPort(Guid.NewGuid());
+                    scalarPort.Element.InitialValue = handlerPort.InitValues[0];
+                    port = scalarPort;
+                }
+                else
+                {
+                    IVectorialVpuPort vectorialPort = this.Vpu.AddNewVectorialVpuPort(Guid.NewGuid());
+                    vectorialPort.ArraySize = (uint)handlerPort.InitValues.Length;
+                    for (int i = 0; i < handlerPort.InitValues.Length; i++)
+                    {
+                        vectorialPort.Elements[i].InitialValue = handlerPort.InitValues[i];
+                    }
+
+                    port = vectorialPort;
+                }
+
+                port.Name = handlerPort.Name;
+                port.Direction = handlerPort.Direction == SmiPortDirection.In ? VpuPortDirection.In
+                    : handlerPort.Direction == SmiPortDirection.Out ? VpuPortDirection.Out : VpuPortDirection.InOut;
+                port.AccessIndex = accessIndex;
+                accessIndex += (uint)handlerPort.InitValues.Length;
+            }
+        }
+
+        /// <summary>
+        /// Gives the VPU's operating system a DAQ raster for each task of the SMI handler's configuration: the task's
+        /// name, its sample time as rate and its index (the one the task's DAQ call passes) as raster index.
+        /// </summary>
+        private void AddTasks(ISmiHandlerConfiguration configuration)
+        {
+            uint taskIndex = 0;
+            foreach (ISmiHandlerTask task in configuration.Tasks)
+            {
+                IOperatingSystemDaqRaster raster = this.Vpu.TargetSoftware.AddNewOperatingSystemDaqRaster();
+                raster.Name = task.Name;
+                raster.Rate = task.SampleTime;
+                raster.RasterIndex = taskIndex++;
+            }
+        }
+
+        #endregion
     }
 }
