@@ -34,7 +34,7 @@ namespace VpuGenerator.Tests
 
         public int Run(params string[] args)
         {
-            var startInfo = new ProcessStartInfo("mono", "\"" + typeof(VpuGeneratorMain).Assembly.Location + "\" " + string.Join(" ", args))
+            var startInfo = new ProcessStartInfo("mono", "\"" + new Uri(typeof(VpuGeneratorMain).Assembly.CodeBase).LocalPath + "\" " + string.Join(" ", args))
             {
                 WorkingDirectory = this.Directory,
                 UseShellExecute = false,
