@@ -1,10 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml;
+using torneTec.Veos.Common.Components.BuildManager;
 using torneTec.Veos.Common.Components.BuildManager.Internal;
 using torneTec.Veos.Common.Components.SystemBuilder.ET;
+using torneTec.Veos.Common.Libraries.BuilderCore;
+using torneTec.Veos.Common.Libraries.BuilderCore.IO;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Build;
+using torneTec.Veos.Common.Libraries.BuilderTypes.IO;
+using torneTec.Veos.Common.Libraries.BuilderTypes.Output;
+using torneTec.Veos.Common.Libraries.VeosCore;
 using torneTec.Veos.Common.Libraries.SmiHandler.Configuration;
 using torneTec.Veos.Common.Libraries.SmiReader;
 using torneTec.Veos.Common.Libraries.VeosObjectModel;
@@ -14,11 +22,21 @@ using VpuPortDirection = torneTec.Veos.Common.Libraries.VeosObjectModel.VpuPortD
 namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
 {
     /// <summary>
-    /// Builds one VPU of a simulation system from its input file: gives the VPU its ports, tasks and files and
-    /// writes its generated code.
+    /// Builds one VPU of a simulation system from its input file: gives the VPU its ports, tasks and files, writes its
+    /// generated code and sets up the build of its binary.
     /// </summary>
     internal class VpuBuilder : IVpuBuilder
     {
+        #region Fields
+
+        /// <summary>The name of the application frame the SMI handler writes, in the target directory.</summary>
+        private const string ApplicationFrameFile = "AppFrm_generated.c";
+
+        /// <summary>The model's C source and header files.</summary>
+        private readonly List<ICodeFileDescriptor> modelFiles = new List<ICodeFileDescriptor>();
+
+        #endregion
+
         #region Constructors
 
         /// <summary>
@@ -57,6 +75,19 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         /// <summary>Gets or sets the directory the VPU's generated and built files are written to.</summary>
         public string TargetDirectory { get; set; }
 
+        /// <summary>Gets the name of the VPU's binary: the VPU's name made a C identifier.</summary>
+        public string ModuleName
+        {
+            get
+            {
+                string name = Regex.Replace(this.Vpu.Name, "[^A-Za-z0-9_]", "_");
+                return char.IsDigit(name, 0) ? "_" + name : name;
+            }
+        }
+
+        /// <summary>Gets or sets the result of the VPU's build, or null if it was not built.</summary>
+        public IBuildResult BuildResult { get; set; }
+
         #endregion
 
         #region Internal Methods
@@ -91,18 +122,67 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
             this.Vpu.TargetSoftware.Configuration.SmartFeatureManagerConfiguration.HasDsDaq = configuration.DaqType == DaqType.DsDaq;
             this.AddPorts(parseInfo, configuration);
             this.AddTasks(configuration);
+            string smiDirectory = Path.GetDirectoryName(Path.GetFullPath(this.InputFile));
+            this.modelFiles.AddRange(parseInfo.SourceFiles.Select(file => new CodeFileDescriptor(Path.Combine(smiDirectory, file), CodeFileFormat.CSource)));
+            this.modelFiles.AddRange(parseInfo.HeaderFiles.Select(file => new CodeFileDescriptor(Path.Combine(smiDirectory, file), CodeFileFormat.HeaderFile)));
             if (!string.IsNullOrWhiteSpace(parseInfo.VariableDescription))
             {
-                string smiDirectory = Path.GetDirectoryName(Path.GetFullPath(this.InputFile));
                 this.Vpu.VpuFileReferences.AddNewVariableDescription().SetFileName(Path.Combine(smiDirectory, parseInfo.VariableDescription));
             }
 
             return true;
         }
 
+        /// <summary>
+        /// Sets up the build of the VPU's binary in the target directory: the model's source and header files as
+        /// application files, the application frame as frame file, the target directory (which holds the generated
+        /// headers) as include directory, the lines added to the makefile, the analyses, the TSM configuration of the
+        /// build settings and, with the build process' verbosity Normal, the verbose mode.
+        /// </summary>
+        /// <param name="target">The build manager's builder of the VPU's binary.</param>
+        internal void SetUpTarget(ITargetBuilder target)
+        {
+            string targetDirectory = Path.GetFullPath(this.TargetDirectory);
+            target.ModuleName = this.ModuleName;
+            target.VpuGuid = this.Vpu.Id;
+            target.ModuleDir = targetDirectory;
+            target.TsmConfiguration = this.GetTsmConfiguration();
+            foreach (ICodeFileDescriptor file in this.modelFiles)
+            {
+                target.ApplicationFiles.Add(file);
+            }
+
+            target.FrameFiles.Add(new CodeFileDescriptor(Path.Combine(targetDirectory, ApplicationFrameFile), CodeFileFormat.CSource));
+            target.IncludeDirectories.Add(targetDirectory);
+            foreach (string line in this.MakePackage.CustomMakeFileOptions)
+            {
+                target.CustomMakeFileLines.Add(line);
+            }
+
+            target.CodeAnalysis.EnableCodeSizeAnalysis = this.CodeAnalysisSettings.EnableCodeSizeAnalysis;
+            target.CodeAnalysis.EnableCodeCoverageAnalysis = this.CodeAnalysisSettings.EnableCodeCoverageAnalysis;
+            target.EnableVerboseMode = BuilderCore.Default.Preferences.BuildProcessLogging.DisplayDetailLevel == VerbosityLevel.Normal;
+        }
+
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// Gets the TSM configuration of the build settings' board and compiler: of the given compiler version, else of
+        /// the newest.
+        /// </summary>
+        private ITsmConfiguration GetTsmConfiguration()
+        {
+            if (this.BuildSettings.CompilerVersion != null)
+            {
+                return TargetSimulationConfigurations.Default.GetConfiguration(this.BuildSettings.TargetBoardName, this.BuildSettings.CompilerName, this.BuildSettings.CompilerVersion.ToString());
+            }
+
+            ITsmConfiguration configuration;
+            TargetSimulationConfigurations.Default.TryGetConfiguration(this.BuildSettings.TargetBoardName, this.BuildSettings.CompilerName, out configuration, true);
+            return configuration;
+        }
 
         /// <summary>
         /// Gives the VPU a port for each port of the SMI handler's configuration: a vectorial port for an array

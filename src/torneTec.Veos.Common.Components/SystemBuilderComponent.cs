@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using torneTec.Veos.Common.Components.SystemBuilder;
 using torneTec.Veos.Common.Components.SystemBuilder.Internal;
 using torneTec.Veos.Common.Libraries.VeosCore.ComponentFoundation;
+using torneTec.Veos.Common.Libraries.VeosTypes;
 
 namespace torneTec.Veos.Common.Components
 {
@@ -8,13 +10,23 @@ namespace torneTec.Veos.Common.Components
     /// The component that provides the system builder.
     /// </summary>
     [MultiPortProvider(typeof(ISystemBuilder))]
+    [MultiPortConsumer(typeof(IBuildManager))]
     internal class SystemBuilderComponent : ComponentBase
     {
+        #region Properties
+
+        /// <summary>Gets the build manager that builds the VPUs.</summary>
+        internal static IBuildManager BuildManager { get; private set; }
+
+        #endregion
+
         /// <summary>
         /// Connects the system builder to the components it builds with.
         /// </summary>
         protected override void ConnectRequiredInternal()
         {
+            IList<IOffSimRawMessage> messages = new List<IOffSimRawMessage>();
+            BuildManager = ComponentContainer.Default.InitiateLifeCycleForComponent<IBuildManager>(messages, false);
         }
 
         /// <summary>

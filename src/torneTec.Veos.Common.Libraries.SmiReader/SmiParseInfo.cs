@@ -14,6 +14,7 @@ namespace torneTec.Veos.Common.Libraries.SmiReader
         public SmiParseInfo()
         {
             this.HeaderFiles = new List<string>();
+            this.SourceFiles = new List<string>();
             this.TimingEvents = new List<SmiParseTimingEvent>();
             this.Ports = new List<SmiParsePort>();
         }
@@ -23,6 +24,9 @@ namespace torneTec.Veos.Common.Libraries.SmiReader
 
         /// <summary>Gets or sets the header files that declare the model's functions and variables.</summary>
         public IEnumerable<string> HeaderFiles { get; set; }
+
+        /// <summary>Gets or sets the C source files of the model, relative to the SMI file.</summary>
+        public IEnumerable<string> SourceFiles { get; set; }
 
         /// <summary>Gets or sets the variable description (.a2l or .trc) of the model, or null.</summary>
         public string VariableDescription { get; set; }

@@ -12,12 +12,14 @@ namespace torneTec.Veos.Common.Libraries.SmiReader
     /// <code>
     /// &lt;Smi Model="name"&gt;
     ///   &lt;HeaderFile&gt;model.h&lt;/HeaderFile&gt;                       (any number)
+    ///   &lt;SourceFile&gt;model.c&lt;/SourceFile&gt;                       (any number)
     ///   &lt;VariableDescription&gt;model.a2l&lt;/VariableDescription&gt;    (optional; .a2l or .trc)
     ///   &lt;TimingEvent SampleTime="0.01" OutputsFunction="f" UpdateFunction="g" /&gt;   (any number; functions optional)
     ///   &lt;Port Name="p" Symbol="c_expression" Direction="In|Out|InOut" BaseType="Float"
     ///         Width="3" Pointer="false" Lsb="1" Offset="0" /&gt;       (any number; Width, Pointer, Lsb, Offset optional)
     /// &lt;/Smi&gt;
     /// </code>
+    /// Header, source and variable description files are relative to the SMI file.
     /// </summary>
     public static class SmiParser
     {
@@ -38,12 +40,14 @@ namespace torneTec.Veos.Common.Libraries.SmiReader
             }
 
             var headerFiles = new List<string>();
+            var sourceFiles = new List<string>();
             var timingEvents = new List<SmiParseTimingEvent>();
             var ports = new List<SmiParsePort>();
             var parseInfo = new SmiParseInfo
             {
                 ModelName = GetRequired(root, "Model"),
                 HeaderFiles = headerFiles,
+                SourceFiles = sourceFiles,
                 TimingEvents = timingEvents,
                 Ports = ports
             };
@@ -54,6 +58,9 @@ namespace torneTec.Veos.Common.Libraries.SmiReader
                 {
                     case "HeaderFile":
                         headerFiles.Add(element.Value.Trim());
+                        break;
+                    case "SourceFile":
+                        sourceFiles.Add(element.Value.Trim());
                         break;
                     case "VariableDescription":
                         parseInfo.VariableDescription = element.Value.Trim();

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using torneTec.Veos.Common.Libraries.VeosObjectModel.Enums;
+using torneTec.Veos.Common.Libraries.VeosObjectModel.Interfaces.Base;
 
 namespace torneTec.Veos.Common.Libraries.VeosObjectModel
 {
@@ -8,11 +9,10 @@ namespace torneTec.Veos.Common.Libraries.VeosObjectModel
     /// A VPU (virtual processing unit) of a simulation system: its ports, bus controllers, target and files.
     /// </summary>
     /// <remarks>
-    /// A VPU is not validated as an <see cref="Interfaces.Base.IValidatableObject"/>: its check reports every port
-    /// that is not connected in the simulation system, which every port of a VPU built on its own is; its parts
-    /// (target simulation module, target software, files, ports) are validated.
+    /// Its check warns of ports that are not connected in the simulation system (every port of a VPU built on its own)
+    /// and fails on port access indices used twice.
     /// </remarks>
-    public interface IVpu : INamedSimulationObject, IReferenceHolder
+    public interface IVpu : INamedSimulationObject, IReferenceHolder, IValidatableObject
     {
         /// <summary>Gets the simulation system the VPU belongs to.</summary>
         ISimulationSystem Owner { get; }

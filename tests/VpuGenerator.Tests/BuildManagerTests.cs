@@ -22,6 +22,7 @@ namespace VpuGenerator.Tests
     /// The build of a VPU (004) through the BuildManager component, as the SystemBuilder drives it: makefile fragment,
     /// make with the TSM stand-in's makefile and gcc, symbol table from the binary.
     /// </summary>
+    [Collection("BuildManager")]
     public class BuildManagerTests : IDisposable
     {
         private readonly string moduleDir = Path.Combine(Path.GetTempPath(), "VpuGeneratorTests", Guid.NewGuid().ToString("N"));

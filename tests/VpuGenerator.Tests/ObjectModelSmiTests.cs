@@ -18,11 +18,11 @@ namespace VpuGenerator.Tests
         private static readonly string Controller = File.ReadAllText(Path.Combine(DataDirectory, "Controller.smi"));
 
         /// <summary>
-        /// Writes the model "Controller" (the given SMI file, its A2L file and headers) to in/ and runs the program on it.
+        /// Writes the model "Controller" (the given SMI file, its A2L, C and header files) to in/ and runs the program on it.
         /// </summary>
         private static int Build(ProgramRunner program, string smi)
         {
-            foreach (string file in new[] { "Controller.a2l", "Controller.h", "Osim_VpuPorts.h" })
+            foreach (string file in new[] { "Controller.a2l", "Controller.c", "Controller.h", "Osim_VpuPorts.h" })
             {
                 program.Write("in/" + file, File.ReadAllText(Path.Combine(DataDirectory, file)));
             }
@@ -92,7 +92,7 @@ namespace VpuGenerator.Tests
             {
                 Assert.Equal(2, Build(program, Controller.Replace("</Smi>", string.Empty)));
                 Assert.Contains("SmiFileCannotBeReadMessage", program.Output);
-                Assert.Contains("Line 11", program.Output);
+                Assert.Contains("Line 12", program.Output);
                 Assert.DoesNotContain("Exception", program.Output);
             }
         }
@@ -103,7 +103,7 @@ namespace VpuGenerator.Tests
             using (var program = new ProgramRunner())
             {
                 Assert.Equal(2, Build(program, Controller.Replace("Direction=\"Out\"", "Direction=\"Up\"")));
-                Assert.Contains("\"Up\" is none of In, Out, InOut. Line 9", program.Output);
+                Assert.Contains("\"Up\" is none of In, Out, InOut. Line 10", program.Output);
             }
         }
 
