@@ -1,0 +1,17 @@
+namespace torneTec.Veos.Common.Libraries.BuilderTypes.Topology
+{
+    /// <summary>
+    /// What a VPU port transmits (the port categories of the simulation frame).
+    /// </summary>
+    public enum VpuPortTransmissionFunction
+    {
+        /// <summary>Input/output signals of the VPU.</summary>
+        IO,
+
+        /// <summary>Raw data.</summary>
+        Raw,
+
+        /// <summary>Signals for testing.</summary>
+        Testing,
+    }
+}
