@@ -3,7 +3,8 @@ using torneTec.Veos.Common.Libraries.BuilderTypes.Output;
 namespace torneTec.Veos.Common.Libraries.BuilderCore.Output
 {
     /// <summary>
-    /// Gives the log files of the builder, as its logging preferences ask for them.
+    /// Gives the log files of the builder, as its logging preferences ask for them: a log is written whenever its
+    /// preferences create a log file, whatever their detail level, so that a silent build still keeps its log.
     /// </summary>
     public static class LogManager
     {
@@ -25,7 +26,7 @@ namespace torneTec.Veos.Common.Libraries.BuilderCore.Output
 
         private static ILogWriter GetLog(LoggingPreferences preferences)
         {
-            if (!preferences.CreateLogFile || string.IsNullOrEmpty(preferences.LogFilePath) || preferences.LogFileDetailLevel == VerbosityLevel.Silent)
+            if (!preferences.CreateLogFile || string.IsNullOrEmpty(preferences.LogFilePath))
             {
                 return null;
             }

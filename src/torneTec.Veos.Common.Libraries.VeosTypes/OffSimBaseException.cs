@@ -8,6 +8,13 @@ namespace torneTec.Veos.Common.Libraries.VeosTypes
     public class OffSimBaseException : Exception
     {
         /// <summary>
+        /// Creates a new exception without a message of its own.
+        /// </summary>
+        public OffSimBaseException()
+        {
+        }
+
+        /// <summary>
         /// Creates a new exception.
         /// </summary>
         /// <param name="message">The message of the exception.</param>
