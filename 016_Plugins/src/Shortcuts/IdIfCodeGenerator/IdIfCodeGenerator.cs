@@ -151,7 +151,7 @@ namespace torneTec.Veos.Common.Plugins.IdIfCodeGenerator
                 foreach (var controller in pduItem.Controllers)
                 {
                     BusTopologyProtocol protocol =
-                        (controller.Protocol == EnumDsIdBusIfSimulatedProtocol.CAN) ? BusTopologyProtocol.CAN : BusTopologyProtocol.FlexRay;
+                        (controller.Protocol == EnumDsIdBusIfSimulatedProtocol.LIN) ? BusTopologyProtocol.CAN : BusTopologyProtocol.FlexRay;
                     IBusTopology busTopology = systemTopology.Buses[controller.ChannelName] ?? systemTopology.Buses.AddNewItem(controller.ChannelName, Guid.NewGuid(), protocol);
                     busTopology.BusSpeed = (uint)controller.ChannelSpeed;
 
