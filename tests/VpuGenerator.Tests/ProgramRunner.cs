@@ -2,6 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using torneTec.Veos.Common.Applications.VpuGenerator;
+using Xunit;
+
+// The program's components, its builder and its message forwarders are static: the tests run one after the other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace VpuGenerator.Tests
 {
