@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using torneTec.Veos.Common.Components.BuildManager;
 using torneTec.Veos.Common.Components.SystemBuilder.ET;
@@ -27,6 +28,8 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
 
         private readonly IBuildManager buildManager;
 
+        private readonly IVariableDescriptionHandler variableDescriptionHandler;
+
         #endregion
 
         #region Constructors
@@ -36,10 +39,12 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         /// </summary>
         /// <param name="outputFile">The .osa file.</param>
         /// <param name="buildManager">The build manager that builds the VPUs' binaries.</param>
-        public SimulationSystemBuilder(string outputFile, IBuildManager buildManager)
+        /// <param name="variableDescriptionHandler">The handler that writes the VPUs' variable descriptions.</param>
+        public SimulationSystemBuilder(string outputFile, IBuildManager buildManager, IVariableDescriptionHandler variableDescriptionHandler)
         {
             this.OutputFile = outputFile;
             this.buildManager = buildManager;
+            this.variableDescriptionHandler = variableDescriptionHandler;
             this.SimulationSystem = ObjectFactory.CreateNew<ISimulationSystem>(Path.GetFileNameWithoutExtension(outputFile));
             if (this.SimulationSystem == null)
             {
@@ -81,11 +86,12 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
 
         /// <summary>
         /// Builds the simulation system: creates the model and the generated code of each VPU, validates the
-        /// simulation system, builds the VPUs' binaries and writes the .osa file.
+        /// simulation system, builds the VPUs' binaries, writes their variable descriptions and writes the .osa file.
         /// </summary>
         /// <returns>
         /// The outcome of the build: <see cref="BuildState.SuccessfulWithErrors"/> if the validation warned,
-        /// <see cref="BuildState.Failed"/> if it failed or a VPU could not be created or built.
+        /// <see cref="BuildState.Failed"/> if it failed or a VPU could not be created or built or its variable
+        /// description could not be written.
         /// </returns>
         public BuildState BuildSynchronous()
         {
@@ -99,7 +105,8 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
             }
 
             BuildState state = this.Validate();
-            if (state == BuildState.Failed || !this.BuildVpus())
+            if (state == BuildState.Failed || !this.BuildVpus()
+                || !this.vpuBuilders.All(vpuBuilder => vpuBuilder.WriteVariableDescriptions(this.variableDescriptionHandler)))
             {
                 return BuildState.Failed;
             }

@@ -12,10 +12,12 @@ using torneTec.Veos.Common.Libraries.BuilderCore.IO;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Build;
 using torneTec.Veos.Common.Libraries.BuilderTypes.IO;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Output;
+using torneTec.Veos.Common.Libraries.BuilderTypes.VariableDescription;
 using torneTec.Veos.Common.Libraries.VeosCore;
 using torneTec.Veos.Common.Libraries.SmiHandler.Configuration;
 using torneTec.Veos.Common.Libraries.SmiReader;
 using torneTec.Veos.Common.Libraries.VeosObjectModel;
+using torneTec.Veos.Common.Libraries.VeosTypes;
 using SmiPortDirection = torneTec.Veos.Common.Libraries.SmiHandler.Configuration.VpuPortDirection;
 using VpuPortDirection = torneTec.Veos.Common.Libraries.VeosObjectModel.VpuPortDirection;
 
@@ -87,6 +89,18 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
 
         /// <summary>Gets or sets the result of the VPU's build, or null if it was not built.</summary>
         public IBuildResult BuildResult { get; set; }
+
+        /// <summary>
+        /// Gets the variables of the VPU's generated code (the code generators' accessible code symbols), which its
+        /// A2L file describes besides the model's variables.
+        /// </summary>
+        internal IList<IVariableDescription> GeneratedVariables { get; } = new List<IVariableDescription>();
+
+        /// <summary>
+        /// Gets or sets what gives the text of the sections the VPU's services add to its A2L file (A2ML, IF_DATA XCP,
+        /// memory segments); null for none.
+        /// </summary>
+        internal Func<CustomVariableSection, string> CustomVariableSections { get; set; }
 
         #endregion
 
@@ -164,9 +178,75 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
             target.EnableVerboseMode = BuilderCore.Default.Preferences.BuildProcessLogging.DisplayDetailLevel == VerbosityLevel.Normal;
         }
 
+        /// <summary>
+        /// Writes the VPU's variable descriptions from its build result into the folder of its binary, and refers the
+        /// VPU to them: each A2L file gets the missing sections, the generated variables and the addresses of the
+        /// symbol table; each trace (TRC) file is compiled with the map file into a TRZ file. A variable description
+        /// that cannot be written is reported with a <see cref="VariableDescriptionCannotBeWrittenMessage"/>.
+        /// </summary>
+        /// <param name="handler">The variable description handler.</param>
+        /// <returns>Whether every variable description was written.</returns>
+        internal bool WriteVariableDescriptions(IVariableDescriptionHandler handler)
+        {
+            string directory = Path.GetDirectoryName(this.BuildResult.DownloadFile.FullPath);
+            foreach (IFileReference file in this.Vpu.VpuFileReferences.VariableDescriptions)
+            {
+                bool isTrace = string.Equals(file.Reference.Extension, ".trc", StringComparison.OrdinalIgnoreCase);
+                if (!isTrace && !string.Equals(file.Reference.Extension, ".a2l", StringComparison.OrdinalIgnoreCase))
+                {
+                    continue;
+                }
+
+                string result = Path.Combine(directory, Path.GetFileNameWithoutExtension(file.Reference.Name) + (isTrace ? ".trz" : ".a2l"));
+                try
+                {
+                    IVariableDescriptionWriter writer = handler.CreateVariableDescriptionWriter(
+                        new VariableDescriptionFileDescriptor(file.Reference.FullName, isTrace ? VariableDescriptionType.Trace : VariableDescriptionType.AsapMcd2Mc),
+                        this.BuildResult.TargetPlatform);
+                    writer.BuildResult = this.BuildResult;
+                    if (!isTrace)
+                    {
+                        this.AddGeneratedVariables(writer);
+                    }
+
+                    writer.CreateResult(result);
+                }
+                catch (Exception e) when (e is OffSimBaseException || e is IOException || e is XmlException || e is UnauthorizedAccessException)
+                {
+                    new VariableDescriptionCannotBeWrittenMessage(file.Reference.FullName, e.Message).Submit();
+                    return false;
+                }
+
+                file.SetFileName(result);
+            }
+
+            return true;
+        }
+
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// Gives an A2L writer the variables of the VPU's generated code and the sections of its services.
+        /// </summary>
+        private void AddGeneratedVariables(IVariableDescriptionWriter writer)
+        {
+            foreach (IVariableDescription variables in this.GeneratedVariables)
+            {
+                foreach (IVariableDescriptor variable in variables.Variables)
+                {
+                    writer.VariableDescriptionTree.AddVariableDescriptor(variable);
+                }
+
+                foreach (IVariableDescriptorGroup group in variables.Groups)
+                {
+                    writer.VariableDescriptionTree.AddVariableDescriptorGroup(group);
+                }
+            }
+
+            writer.AddCustomVariableSection += this.CustomVariableSections;
+        }
 
         /// <summary>
         /// Gets the TSM configuration of the build settings' board and compiler: of the given compiler version, else of

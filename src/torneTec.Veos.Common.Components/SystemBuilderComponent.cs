@@ -11,12 +11,16 @@ namespace torneTec.Veos.Common.Components
     /// </summary>
     [MultiPortProvider(typeof(ISystemBuilder))]
     [MultiPortConsumer(typeof(IBuildManager))]
+    [MultiPortConsumer(typeof(IVariableDescriptionHandler))]
     internal class SystemBuilderComponent : ComponentBase
     {
         #region Properties
 
         /// <summary>Gets the build manager that builds the VPUs.</summary>
         internal static IBuildManager BuildManager { get; private set; }
+
+        /// <summary>Gets the variable description handler that writes the VPUs' variable descriptions.</summary>
+        internal static IVariableDescriptionHandler VariableDescriptionHandler { get; private set; }
 
         #endregion
 
@@ -27,6 +31,7 @@ namespace torneTec.Veos.Common.Components
         {
             IList<IOffSimRawMessage> messages = new List<IOffSimRawMessage>();
             BuildManager = ComponentContainer.Default.InitiateLifeCycleForComponent<IBuildManager>(messages, false);
+            VariableDescriptionHandler = ComponentContainer.Default.InitiateLifeCycleForComponent<IVariableDescriptionHandler>(messages, false);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using torneTec.Veos.Common.Libraries.BuilderTypes.Build;
 
 namespace torneTec.Veos.Common.Libraries.BuilderTypes.VariableDescription
 {
@@ -11,6 +12,9 @@ namespace torneTec.Veos.Common.Libraries.BuilderTypes.VariableDescription
         /// Asked for the content of a custom section while the file is written.
         /// </summary>
         event Func<CustomVariableSection, string> AddCustomVariableSection;
+
+        /// <summary>Gets or sets the build result whose symbol table (A2L) or map file (TRZ) gives the addresses.</summary>
+        IBuildResult BuildResult { get; set; }
 
         /// <summary>Gets the variable tree to write; callers fill it.</summary>
         IVariableDescription VariableDescriptionTree { get; }

@@ -23,7 +23,7 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Templates
       FNC_VALUES 1 UBYTE COLUMN_DIR DIRECT
     /end   RECORD_LAYOUT
     
-    /begin RECORD_LAYOUT Scalar_BYTE
+    /begin RECORD_LAYOUT Scalar_SBYTE
       FNC_VALUES 1 SBYTE COLUMN_DIR DIRECT
     /end   RECORD_LAYOUT
     
@@ -39,7 +39,7 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Templates
       FNC_VALUES 1 ULONG COLUMN_DIR DIRECT
     /end   RECORD_LAYOUT
     
-    /begin RECORD_LAYOUT Scalar_LONG
+    /begin RECORD_LAYOUT Scalar_SLONG
       FNC_VALUES 1 SLONG COLUMN_DIR DIRECT
     /end   RECORD_LAYOUT
     

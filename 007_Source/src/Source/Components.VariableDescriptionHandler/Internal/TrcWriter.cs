@@ -54,7 +54,7 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Internal
         throw new VariableDescriptionHandlerException("Map file is missing");
       }
 
-      var rttToolsPath = Environment.GetEnvironmentVariable("TORNETEC_RTT_TOOLS");
+      var rttToolsPath = Environment.GetEnvironmentVariable("TORNETEC_RTT_TOOLS") ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RttTools");
       if (string.IsNullOrWhiteSpace(rttToolsPath))
       {
         var exceptionMessage = new RttToolsNotInstalledMessage();
