@@ -17,6 +17,7 @@ namespace torneTec.Veos.Common.Plugins.ComCodeGenerator.Internal.CompileUnits
         protected override void OnFileSaving()
         {
             DeclarationUtil.AddInclude(GeneratedCodeFile.SourceFile, "Com.h", "Com_Cbk.h", "Com_Dsfral.h", "PduR_Com.h", "Com_Util.h");
+            GeneratedCodeFile.HeaderFile.Includes.Add(new torneTec.Common.CCodeDom.CCodeMembers.CCodeIncludeStatement("Com_Types.h"));
             DeclarationUtil.CreateSettings(GeneratedCodeFile, moduleView);
             DeclarationUtil.CreateSignalDefinition(GeneratedCodeFile.HeaderFile, moduleView);
             DeclarationUtil.CreateExternalDeclaration(GeneratedCodeFile.HeaderFile, moduleView);

@@ -6,7 +6,7 @@ using torneTec.Veos.Common.Plugins.ComCodeGenerator.Internal.Utilities;
 
 namespace torneTec.Veos.Common.Plugins.ComCodeGenerator.Internal.ModuleView
 {
-    internal abstract class ComBasicSignal : IComBasicSignal
+    internal abstract class ComBasicSignal : IComBasicSignal, IValidate
     {
         public CCodeExpression BufferVariable { get; set; }
 

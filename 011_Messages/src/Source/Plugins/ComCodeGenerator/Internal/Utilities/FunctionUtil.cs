@@ -296,7 +296,7 @@ namespace torneTec.Veos.Common.Plugins.ComCodeGenerator.Internal.Utilities
           }
 
           // trigger pdu if needed (transfer property)
-          if (ipdu.IsTriggered && signal.TransferProperty != EnumComTransferPropertyType.PENDING)
+          if (ipdu.IsTriggered && signal.TransferProperty != EnumComTransferProperty.PENDING)
           {
             CodeBlockHelper.AddTriggerStatement(signalCase.Statements, ipdu);
           }
@@ -377,7 +377,7 @@ namespace torneTec.Veos.Common.Plugins.ComCodeGenerator.Internal.Utilities
           }
 
           // trigger pdu if needed (transfer property)
-          if (ipdu.IsTriggered && signal.TransferProperty != EnumComTransferPropertyType.PENDING)
+          if (ipdu.IsTriggered && signal.TransferProperty != EnumComTransferProperty.PENDING)
           {
             CodeBlockHelper.AddTriggerStatement(groupCase.Statements, ipdu);
           }
