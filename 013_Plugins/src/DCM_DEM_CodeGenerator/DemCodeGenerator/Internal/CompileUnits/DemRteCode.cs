@@ -10,7 +10,7 @@ namespace torneTec.Veos.Plugins.DemCodeGenerator.Internal.CompileUnits
     {
         private IDem myDem;
         public DemRteCode(ICodeGenerator generator, IDem myDem)
-            : base("DemRteCode", generator)
+            : base("Dem_Rte_generated", generator)
         {
             this.myDem = myDem;
         }

@@ -21,7 +21,7 @@ namespace torneTec.Veos.Common.Plugins.EcumCodeGenerator.Internal.ModuleView
             IncludeNvm = configuration.EcuMGeneral.EcuMIncludeNvramMgr;            
             IncludeDem = configuration.EcuMGeneral.EcuMIncludeDem;
             IncludeWdgm = configuration.EcuMGeneral.EcuMIncludeWdgM;
-            DevErrorDetect = configuration.EcuMGeneral.EcuMVersionInfoApi;
+            DevErrorDetect = configuration.EcuMGeneral.EcuMDevErrorDetect;
             RunSelfRequestPeriod = (ushort)Math.Ceiling(configuration.EcuMConfiguration.EcuMRunMinimumDuration / configuration.EcuMGeneral.EcuMMainFunctionPeriod);
             NvmReadallTimeout = (ushort)Math.Ceiling(configuration.EcuMConfiguration.EcuMNvramReadallTimeout / configuration.EcuMGeneral.EcuMMainFunctionPeriod);
             NvmWriteallTimeout = (ushort)Math.Ceiling(configuration.EcuMConfiguration.EcuMNvramWriteallTimeout / configuration.EcuMGeneral.EcuMMainFunctionPeriod);                        

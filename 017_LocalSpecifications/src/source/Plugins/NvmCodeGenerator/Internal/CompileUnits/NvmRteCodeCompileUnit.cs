@@ -32,7 +32,7 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.CompileUnits
     ///   <para>Parameter <paramref name="commonConfigurationData"/> is <see langword="null" />.</para>
     /// </exception>
     public NvmRteCodeCompileUnit(ICodeGenerator generator, INvmCommon commonConfigurationData)
-      : base("NvM_Rte", generator)
+      : base("NvM_Rte_generated", generator)
     {
       if (commonConfigurationData == null)
       {
