@@ -1,14 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Xml;
 using torneTec.CmnEcuConfigBaseServices;
+using torneTec.CmnEcuConfigBaseServices.Messages;
 using torneTec.Veos.Common.Libraries.CodeGenerationBase.Exception;
 
 namespace torneTec.Veos.Common.Libraries.CodeGenerationBase
 {
     /// <summary>
-    /// Finds module configurations by their definition reference among the modules assigned to a code generator.
+    /// Finds module configurations by their definition reference among the modules assigned to a code generator. A
+    /// code generator may read a module through its own copy of the definition interfaces (Dap reads DsSimFrame so):
+    /// a module loaded as another type is then read again as the asked type, from its definition in the
+    /// <c>ModuleDefinitions</c> folder beside the program.
     /// </summary>
     internal class ModuleConfigurationAccess : IModuleConfigurationAccess
     {
@@ -36,7 +42,8 @@ namespace torneTec.Veos.Common.Libraries.CodeGenerationBase
         /// <inheritdoc />
         public T GetModuleConfigurationByDefinitionReference<T>(string definitionReference, bool throwIfMissing = false)
         {
-            IModule module = this.getModules().FirstOrDefault(item => item is T && string.Equals(item.DefinitionReference, definitionReference, StringComparison.Ordinal));
+            IModule[] modules = this.getModules().Where(item => string.Equals(item.DefinitionReference, definitionReference, StringComparison.Ordinal)).ToArray();
+            IModule module = modules.FirstOrDefault(item => item is T) ?? ReadAs(modules.OfType<Module>().FirstOrDefault(), typeof(T));
             if (module == null && throwIfMissing)
             {
                 throw new CodeGeneratorException(string.Format(
@@ -46,6 +53,35 @@ namespace torneTec.Veos.Common.Libraries.CodeGenerationBase
             }
 
             return module is T configuration ? configuration : default(T);
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// Reads the values of a module into a new module class of another definition interface.
+        /// </summary>
+        /// <param name="module">The module; null for none.</param>
+        /// <param name="interfaceType">The definition interface to read the module as.</param>
+        /// <returns>The module read as the interface, or null if there is no module or it cannot be read so.</returns>
+        private static IModule ReadAs(Module module, Type interfaceType)
+        {
+            if (module == null || !interfaceType.IsInterface || !typeof(IModule).IsAssignableFrom(interfaceType))
+            {
+                return null;
+            }
+
+            string name = module.DefinitionReference.Substring(module.DefinitionReference.LastIndexOf('/') + 1);
+            string definition = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModuleDefinitions", name + ".arxml");
+            IModule copy = WrapperGenerator.CreateNewModuleClass(definition, module.DefinitionReference, interfaceType, new ModuleManager(), out List<IMessage> messages);
+            if (copy == null)
+            {
+                return null;
+            }
+
+            XmlExport.Export(new[] { module }, out XmlDocument values);
+            return XmlImport.Import(values, copy) == EnumImportExportResult.Ok ? copy : null;
         }
 
         #endregion

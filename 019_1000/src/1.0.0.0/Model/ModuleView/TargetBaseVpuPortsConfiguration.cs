@@ -18,7 +18,7 @@ namespace torneTec.Veos.Common.Plugins.SimFrameCodeGenerator.Internal.ModuleView
                 uint vpuPortAccessIndex = NumOfVpuPorts;
                 uint? arraySize;
                 double[] initialValues;
-                if (port.DsSimFramePortTypeSettings.ChoiceDsSimFramePortTypeSettings == ChoiceDsSimFramePortTypeSettings.DsSimFramePortTypeScalar)
+                if (port.DsSimFramePortTypeSettings.ChoiceDsSimFramePortTypeSettings == EnumDsSimFramePortTypeSettings.DsSimFramePortTypeScalar)
                 {
                     IDsSimFramePortTypeScalar portSettings = port.DsSimFramePortTypeSettings.DsSimFramePortTypeScalar[0];
 
@@ -61,7 +61,7 @@ namespace torneTec.Veos.Common.Plugins.SimFrameCodeGenerator.Internal.ModuleView
                 {
                     Name = port.GetName(),
                     Id = Guid.NewGuid(),
-                    TransmissionFunction = port.DsSimFramePortCategory,
+                    TransmissionFunction = (torneTec.Veos.Common.Libraries.BuilderTypes.Topology.VpuPortTransmissionFunction)port.DsSimFramePortCategory,
                     CanReceive = port.DsSimFramePortDirection != EnumDsSimFramePortDirection.Out ? true : false,
                     CanSend = port.DsSimFramePortDirection != EnumDsSimFramePortDirection.In ? true : false,
                     ArraySize = arraySize,
