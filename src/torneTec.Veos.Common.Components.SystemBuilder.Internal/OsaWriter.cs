@@ -24,6 +24,7 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
     ///   &lt;Vpu Name="vpu" Id="guid" Module="module" Tsm="HostPC_GCC"&gt;
     ///     &lt;Port Name="p" Direction="In|Out|InOut" AccessIndex="0" ArraySize="1" /&gt;
     ///     &lt;DaqRaster Name="Task0" Rate="0.001" RasterIndex="0" /&gt;
+    ///     &lt;Xcp InternalPort="31000" ExternalPort="31001" /&gt;        if the VPU has the XCP service
     ///     &lt;File Kind="Download|Map|SymbolTable|VariableDescription"&gt;module/file&lt;/File&gt;
     ///   &lt;/Vpu&gt;
     /// &lt;/SimulationSystem&gt;
@@ -72,6 +73,11 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
                 foreach (IOperatingSystemDaqRaster raster in vpu.TargetSoftware.OperatingSystemDaqRasters)
                 {
                     vpuElement.Add(new XElement("DaqRaster", new XAttribute("Name", raster.Name), new XAttribute("Rate", raster.Rate), new XAttribute("RasterIndex", raster.RasterIndex)));
+                }
+
+                if (vpu.TargetSoftware.Configuration.HasXcp)
+                {
+                    vpuElement.Add(new XElement("Xcp", new XAttribute("InternalPort", vpu.TargetSoftware.InternalXcpService.TcpPort), new XAttribute("ExternalPort", vpu.TargetSoftware.ExternalXcpService.TcpPort)));
                 }
 
                 var files = new List<KeyValuePair<string, string>>

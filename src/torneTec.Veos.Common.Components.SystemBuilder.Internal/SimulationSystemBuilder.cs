@@ -30,6 +30,8 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
 
         private readonly IVariableDescriptionHandler variableDescriptionHandler;
 
+        private readonly ICodeGenerationController codeGenerationController;
+
         #endregion
 
         #region Constructors
@@ -40,11 +42,13 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         /// <param name="outputFile">The .osa file.</param>
         /// <param name="buildManager">The build manager that builds the VPUs' binaries.</param>
         /// <param name="variableDescriptionHandler">The handler that writes the VPUs' variable descriptions.</param>
-        public SimulationSystemBuilder(string outputFile, IBuildManager buildManager, IVariableDescriptionHandler variableDescriptionHandler)
+        /// <param name="codeGenerationController">The controller that runs the code generators of the VPUs' ECU configurations.</param>
+        public SimulationSystemBuilder(string outputFile, IBuildManager buildManager, IVariableDescriptionHandler variableDescriptionHandler, ICodeGenerationController codeGenerationController)
         {
             this.OutputFile = outputFile;
             this.buildManager = buildManager;
             this.variableDescriptionHandler = variableDescriptionHandler;
+            this.codeGenerationController = codeGenerationController;
             this.SimulationSystem = ObjectFactory.CreateNew<ISimulationSystem>(Path.GetFileNameWithoutExtension(outputFile));
             if (this.SimulationSystem == null)
             {
@@ -79,7 +83,7 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
             IVpu vpu = this.SimulationSystem.AddNewVpu(Guid.NewGuid());
             vpu.Name = Path.GetFileNameWithoutExtension(inputFile);
 
-            var vpuBuilder = new VpuBuilder(inputFile, vpu) { TargetDirectory = this.TargetDirectory };
+            var vpuBuilder = new VpuBuilder(inputFile, vpu, this.codeGenerationController) { TargetDirectory = this.TargetDirectory };
             this.vpuBuilders.Add(vpuBuilder);
             return vpuBuilder;
         }

@@ -12,7 +12,7 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         /// <returns>The builder.</returns>
         public ISimulationSystemBuilder CreateSimulationSystemBuilder(string outputFile)
         {
-            return new SimulationSystemBuilder(outputFile, SystemBuilderComponent.BuildManager, SystemBuilderComponent.VariableDescriptionHandler);
+            return new SimulationSystemBuilder(outputFile, SystemBuilderComponent.BuildManager, SystemBuilderComponent.VariableDescriptionHandler, SystemBuilderComponent.CodeGenerationController);
         }
     }
 }

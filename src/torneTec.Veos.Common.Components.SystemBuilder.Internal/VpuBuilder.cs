@@ -4,20 +4,26 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
+using torneTec.CmnEcuConfigBaseServices;
 using torneTec.Veos.Common.Components.BuildManager;
 using torneTec.Veos.Common.Components.BuildManager.Internal;
+using torneTec.Veos.Common.Components.CodeGenerationController;
 using torneTec.Veos.Common.Components.SystemBuilder.ET;
 using torneTec.Veos.Common.Libraries.BuilderCore;
 using torneTec.Veos.Common.Libraries.BuilderCore.IO;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Build;
 using torneTec.Veos.Common.Libraries.BuilderTypes.IO;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Output;
+using torneTec.Veos.Common.Libraries.BuilderTypes.Topology;
 using torneTec.Veos.Common.Libraries.BuilderTypes.VariableDescription;
 using torneTec.Veos.Common.Libraries.VeosCore;
 using torneTec.Veos.Common.Libraries.SmiHandler.Configuration;
 using torneTec.Veos.Common.Libraries.SmiReader;
 using torneTec.Veos.Common.Libraries.VeosObjectModel;
 using torneTec.Veos.Common.Libraries.VeosTypes;
+using torneTec.Veos.Common.Plugins.XcpCodeGenerator;
+using torneTec.Veos.Common.Plugins.XcpCodeGenerator.Definition;
+using IXcpServiceInstance = torneTec.Veos.Common.Plugins.XcpCodeGenerator.IXcpServiceInstance;
 using SmiPortDirection = torneTec.Veos.Common.Libraries.SmiHandler.Configuration.VpuPortDirection;
 using VpuPortDirection = torneTec.Veos.Common.Libraries.VeosObjectModel.VpuPortDirection;
 
@@ -25,7 +31,9 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
 {
     /// <summary>
     /// Builds one VPU of a simulation system from its input file: gives the VPU its ports, tasks and files, writes its
-    /// generated code and sets up the build of its binary.
+    /// generated code and sets up the build of its binary. An SMI file describes the model whose application frame the
+    /// SMI handler writes; a V-ECU container holds the application's C files and the ECU configuration from which the
+    /// code generators write the basic software and the frame.
     /// </summary>
     internal class VpuBuilder : IVpuBuilder
     {
@@ -37,6 +45,18 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         /// <summary>The model's C source and header files.</summary>
         private readonly List<ICodeFileDescriptor> modelFiles = new List<ICodeFileDescriptor>();
 
+        /// <summary>The C source files of the frame: the application frame, or the generated files.</summary>
+        private readonly List<ICodeFileDescriptor> frameFiles = new List<ICodeFileDescriptor>();
+
+        /// <summary>The folders of the generated headers.</summary>
+        private readonly List<string> includeDirectories = new List<string>();
+
+        /// <summary>The code generation controller, which runs the code generators of the ECU configuration.</summary>
+        private readonly ICodeGenerationController codeGenerationController;
+
+        /// <summary>Whether the VPU gets a new A2L file (&lt;module&gt;.a2l): its input has no variable description.</summary>
+        private bool createsVariableDescription;
+
         #endregion
 
         #region Constructors
@@ -46,10 +66,12 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         /// </summary>
         /// <param name="inputFile">The input file (.smi or .ctlgz).</param>
         /// <param name="vpu">The VPU in the simulation system.</param>
-        public VpuBuilder(string inputFile, IVpu vpu)
+        /// <param name="codeGenerationController">The code generation controller.</param>
+        public VpuBuilder(string inputFile, IVpu vpu, ICodeGenerationController codeGenerationController)
         {
             this.InputFile = inputFile;
             this.Vpu = vpu;
+            this.codeGenerationController = codeGenerationController;
             this.BuildSettings = new VpuBuildSettings();
             this.CodeAnalysisSettings = new CodeAnalysisSettings();
             this.MakePackage = new MakePackage();
@@ -107,16 +129,22 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         #region Internal Methods
 
         /// <summary>
-        /// Creates the VPU from its input file: reads the SMI file, has the SMI handler write the application frame
-        /// (AppFrm_generated.c) into the target directory, and gives the VPU its target, ports, tasks and variable
-        /// description.
+        /// Creates the VPU from its input file: from a V-ECU container (see <see cref="CreateVpuFromContainer"/>), or
+        /// reads the SMI file, has the SMI handler write the application frame (AppFrm_generated.c) into the target
+        /// directory, and gives the VPU its target, ports, tasks and variable description.
         /// </summary>
         /// <returns>Whether the VPU was created; if not, a message says why.</returns>
         internal bool CreateVpu()
         {
+            this.Vpu.TargetSimulationModule.TsmIdentifier = this.BuildSettings.TargetBoardName + "_" + this.BuildSettings.CompilerName;
+            if (string.Equals(Path.GetExtension(this.InputFile), ".ctlgz", StringComparison.OrdinalIgnoreCase))
+            {
+                return this.CreateVpuFromContainer();
+            }
+
             if (!string.Equals(Path.GetExtension(this.InputFile), ".smi", StringComparison.OrdinalIgnoreCase))
             {
-                throw new SystemBuilderException(string.Format("Building a VPU from {0} is not available yet: only .smi model interfaces are built.", Path.GetFileName(this.InputFile)));
+                throw new SystemBuilderException(string.Format("A VPU cannot be built from {0}: only .smi model interfaces and .ctlgz V-ECU containers are built.", Path.GetFileName(this.InputFile)));
             }
 
             SmiParseInfo parseInfo;
@@ -132,7 +160,7 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
 
             ISmiHandlerConfiguration configuration = new Libraries.SmiHandler.SmiHandler().GetConfiguration(parseInfo, this.TargetDirectory);
 
-            this.Vpu.TargetSimulationModule.TsmIdentifier = this.BuildSettings.TargetBoardName + "_" + this.BuildSettings.CompilerName;
+            this.frameFiles.Add(new CodeFileDescriptor(Path.Combine(Path.GetFullPath(this.TargetDirectory), ApplicationFrameFile), CodeFileFormat.CSource));
             this.Vpu.TargetSoftware.Configuration.SmartFeatureManagerConfiguration.HasDsDaq = configuration.DaqType == DaqType.DsDaq;
             this.AddPorts(parseInfo, configuration);
             this.AddTasks(configuration);
@@ -148,10 +176,11 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         }
 
         /// <summary>
-        /// Sets up the build of the VPU's binary in the target directory: the model's source and header files as
-        /// application files, the application frame as frame file, the target directory (which holds the generated
-        /// headers) as include directory, the lines added to the makefile, the analyses, the TSM configuration of the
-        /// build settings and, with the build process' verbosity Normal, the verbose mode.
+        /// Sets up the build of the VPU's binary in the target directory: the model's (application's) source and header
+        /// files as application files, the application frame or the generated C files as frame files, the target
+        /// directory and the folders of the generated headers as include directories, the lines added to the makefile,
+        /// the analyses, the TSM configuration of the build settings and, with the build process' verbosity Normal, the
+        /// verbose mode.
         /// </summary>
         /// <param name="target">The build manager's builder of the VPU's binary.</param>
         internal void SetUpTarget(ITargetBuilder target)
@@ -166,8 +195,16 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
                 target.ApplicationFiles.Add(file);
             }
 
-            target.FrameFiles.Add(new CodeFileDescriptor(Path.Combine(targetDirectory, ApplicationFrameFile), CodeFileFormat.CSource));
-            target.IncludeDirectories.Add(targetDirectory);
+            foreach (ICodeFileDescriptor file in this.frameFiles)
+            {
+                target.FrameFiles.Add(file);
+            }
+
+            foreach (string directory in new[] { targetDirectory }.Concat(this.includeDirectories).Distinct())
+            {
+                target.IncludeDirectories.Add(directory);
+            }
+
             foreach (string line in this.MakePackage.CustomMakeFileOptions)
             {
                 target.CustomMakeFileLines.Add(line);
@@ -181,14 +218,28 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         /// <summary>
         /// Writes the VPU's variable descriptions from its build result into the folder of its binary, and refers the
         /// VPU to them: each A2L file gets the missing sections, the generated variables and the addresses of the
-        /// symbol table; each trace (TRC) file is compiled with the map file into a TRZ file. A variable description
-        /// that cannot be written is reported with a <see cref="VariableDescriptionCannotBeWrittenMessage"/>.
+        /// symbol table; each trace (TRC) file is compiled with the map file into a TRZ file. A VPU whose input has no
+        /// variable description (a V-ECU container) gets a new A2L file &lt;module&gt;.a2l with the generated variables
+        /// and the sections of its services. A variable description that cannot be written is reported with a
+        /// <see cref="VariableDescriptionCannotBeWrittenMessage"/>.
         /// </summary>
         /// <param name="handler">The variable description handler.</param>
         /// <returns>Whether every variable description was written.</returns>
         internal bool WriteVariableDescriptions(IVariableDescriptionHandler handler)
         {
             string directory = Path.GetDirectoryName(this.BuildResult.DownloadFile.FullPath);
+            if (this.createsVariableDescription)
+            {
+                string a2lFile = Path.Combine(directory, this.ModuleName + ".a2l");
+                if (!this.WriteVariableDescription(() => handler.CreateVariableDescriptionWriter(VariableDescriptionType.AsapMcd2Mc, this.BuildResult.TargetPlatform), true, a2lFile, a2lFile))
+                {
+                    return false;
+                }
+
+                this.Vpu.VpuFileReferences.AddNewVariableDescription().SetFileName(a2lFile);
+                return true;
+            }
+
             foreach (IFileReference file in this.Vpu.VpuFileReferences.VariableDescriptions)
             {
                 bool isTrace = string.Equals(file.Reference.Extension, ".trc", StringComparison.OrdinalIgnoreCase);
@@ -198,22 +249,9 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
                 }
 
                 string result = Path.Combine(directory, Path.GetFileNameWithoutExtension(file.Reference.Name) + (isTrace ? ".trz" : ".a2l"));
-                try
+                var descriptor = new VariableDescriptionFileDescriptor(file.Reference.FullName, isTrace ? VariableDescriptionType.Trace : VariableDescriptionType.AsapMcd2Mc);
+                if (!this.WriteVariableDescription(() => handler.CreateVariableDescriptionWriter(descriptor, this.BuildResult.TargetPlatform), !isTrace, file.Reference.FullName, result))
                 {
-                    IVariableDescriptionWriter writer = handler.CreateVariableDescriptionWriter(
-                        new VariableDescriptionFileDescriptor(file.Reference.FullName, isTrace ? VariableDescriptionType.Trace : VariableDescriptionType.AsapMcd2Mc),
-                        this.BuildResult.TargetPlatform);
-                    writer.BuildResult = this.BuildResult;
-                    if (!isTrace)
-                    {
-                        this.AddGeneratedVariables(writer);
-                    }
-
-                    writer.CreateResult(result);
-                }
-                catch (Exception e) when (e is OffSimBaseException || e is IOException || e is XmlException || e is UnauthorizedAccessException)
-                {
-                    new VariableDescriptionCannotBeWrittenMessage(file.Reference.FullName, e.Message).Submit();
                     return false;
                 }
 
@@ -226,6 +264,36 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// Writes a variable description with a writer of the variable description handler.
+        /// </summary>
+        /// <param name="createWriter">Creates the writer.</param>
+        /// <param name="isAsap2">Whether it is an A2L file, which gets the generated variables and the services' sections.</param>
+        /// <param name="file">The variable description, as the message names it.</param>
+        /// <param name="result">The file written.</param>
+        /// <returns>Whether it was written; if not, a message says why.</returns>
+        private bool WriteVariableDescription(Func<IVariableDescriptionWriter> createWriter, bool isAsap2, string file, string result)
+        {
+            try
+            {
+                IVariableDescriptionWriter writer = createWriter();
+                writer.BuildResult = this.BuildResult;
+                if (isAsap2)
+                {
+                    this.AddGeneratedVariables(writer);
+                }
+
+                writer.CreateResult(result);
+            }
+            catch (Exception e) when (e is OffSimBaseException || e is IOException || e is XmlException || e is UnauthorizedAccessException)
+            {
+                new VariableDescriptionCannotBeWrittenMessage(file, e.Message).Submit();
+                return false;
+            }
+
+            return true;
+        }
 
         /// <summary>
         /// Gives an A2L writer the variables of the VPU's generated code and the sections of its services.
@@ -246,6 +314,121 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
             }
 
             writer.AddCustomVariableSection += this.CustomVariableSections;
+        }
+
+        /// <summary>
+        /// Creates the VPU from its V-ECU container: unpacks the container into the target directory, loads its ECU
+        /// configuration, runs the code generators of its modules for the TSM's platform into the target directory,
+        /// gives the VPU what the frame code generators report (services, ports, bus controllers) and its XCP service,
+        /// and keeps the container's C files as application files, the generated ones as frame files and the generated
+        /// variables for the A2L file.
+        /// </summary>
+        /// <returns>
+        /// Whether the VPU was created; if not (the container or its ECU configuration cannot be read, a code generator
+        /// failed, the XCP configuration is invalid), a message says why.
+        /// </returns>
+        private bool CreateVpuFromContainer()
+        {
+            string sourceDirectory = Path.GetFullPath(this.TargetDirectory);
+            VEcuContainer container = VEcuContainer.Open(this.InputFile, sourceDirectory);
+            var loader = new EcuConfigurationLoader(this.codeGenerationController);
+            if (container == null || !loader.Load(container.EcucValuesFiles))
+            {
+                return false;
+            }
+
+            // A missing TSM configuration is reported ("No tsm found").
+            ITsmConfiguration tsm = this.GetTsmConfiguration();
+            if (tsm == null)
+            {
+                return false;
+            }
+
+            ICodeGenerationArranger arranger = this.codeGenerationController.CreateCodeGenerator(new BuildTargetPlatform(tsm));
+            foreach (IModule module in loader.GeneratedModules)
+            {
+                arranger.AppendModuleConfiguration(module, false);
+            }
+
+            foreach (IModule module in loader.ReferencedModules)
+            {
+                arranger.AppendModuleConfiguration(module, true);
+            }
+
+            // A job that fails reports why and gives no result.
+            List<IGenerationResult> results = arranger.StartCodeGeneration(sourceDirectory).ToList();
+            if (results.Count < arranger.CodeGenerationJobs.Count())
+            {
+                return false;
+            }
+
+            IVpuTopology topology = new SimulationSystemTopology().Vpus.AddNewItem(this.Vpu.Name, this.Vpu.Id);
+            foreach (ICodeGenerationJob job in arranger.CodeGenerationJobs.Where(job => job.MetaModelUpdateSupported))
+            {
+                job.UpdateMetaModel(topology);
+            }
+
+            VpuTopologyTransfer.Transfer(topology, this.Vpu);
+            foreach (IGenerationResult result in results)
+            {
+                this.GeneratedVariables.Add(result.AccessibleCodeSymbols);
+                this.frameFiles.AddRange(result.CodeFiles.Where(file => IsOfKind(file.FullPath, ".c")).Select(file => new CodeFileDescriptor(file.FullPath, CodeFileFormat.CSource)));
+                this.includeDirectories.AddRange(result.CodeFiles.Where(file => IsOfKind(file.FullPath, ".h")).Select(file => Path.GetDirectoryName(file.FullPath)));
+            }
+
+            this.modelFiles.AddRange(container.SourceFiles.Select(file => new CodeFileDescriptor(file, CodeFileFormat.CSource)));
+            this.modelFiles.AddRange(container.HeaderFiles.Select(file => new CodeFileDescriptor(file, CodeFileFormat.HeaderFile)));
+            this.createsVariableDescription = true;
+            return this.ConfigureXcp(loader, tsm);
+        }
+
+        /// <summary>
+        /// Configures the VPU's XCP service from the build settings' enabled XCP service instances (internal, then
+        /// external): the container's DsXCP module, else one of the shipped module definition, gets a service instance
+        /// for each with its TCP port and DAQ buffer size; the VPU gets the XCP service with the ports, and its A2L file
+        /// the service's sections. The service is off if no instance is enabled or the module leaves it out of the
+        /// build.
+        /// </summary>
+        /// <returns>Whether the XCP configuration is valid; if not, a message says so.</returns>
+        private bool ConfigureXcp(EcuConfigurationLoader loader, ITsmConfiguration tsm)
+        {
+            var settings = new[] { this.BuildSettings.InternalXcpServiceInstance, this.BuildSettings.ExternalXcpServiceInstance };
+            var services = new[] { this.Vpu.TargetSoftware.InternalXcpService, this.Vpu.TargetSoftware.ExternalXcpService };
+            int[] enabled = Enumerable.Range(0, settings.Length).Where(index => settings[index].Enabled).ToArray();
+            if (enabled.Length == 0)
+            {
+                return true;
+            }
+
+            IDsXCP module = loader.Xcp ?? loader.CreateXcp();
+            var configuration = new XcpConfiguration(module, string.Equals(tsm.TargetBoard, "HostPC", StringComparison.OrdinalIgnoreCase));
+            for (int i = 0; i < enabled.Length; i++)
+            {
+                IDsXcpServiceInstance instance = i < module.DsXcpServiceInstance.Count ? module.DsXcpServiceInstance[i]
+                    : module.DsXcpServiceInstance.AddNew(enabled[i] == 0 ? "InternalXcpService" : "ExternalXcpService");
+                instance.DsXCPServiceInstanceDaqBufferSize = settings[enabled[i]].BufferSize;
+                IXcpServiceInstance service = i == 0 ? configuration.FirstService : configuration.SecondService;
+                service.TcpPort = settings[enabled[i]].TcpPort;
+                services[enabled[i]].TcpPort = service.TcpPort;
+            }
+
+            if (!configuration.Validate())
+            {
+                new XcpConfigurationInvalidMessage(this.Vpu.Name).Submit();
+                return false;
+            }
+
+            this.Vpu.TargetSoftware.Configuration.HasXcp = !configuration.DSXCP_SERVICE_DISABLED;
+            this.CustomVariableSections = new XcpVariableSections(configuration).GetSection;
+            return true;
+        }
+
+        /// <summary>
+        /// Gets whether a file has the given extension.
+        /// </summary>
+        private static bool IsOfKind(string file, string extension)
+        {
+            return string.Equals(Path.GetExtension(file), extension, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ namespace torneTec.Veos.Common.Components
     [MultiPortProvider(typeof(ISystemBuilder))]
     [MultiPortConsumer(typeof(IBuildManager))]
     [MultiPortConsumer(typeof(IVariableDescriptionHandler))]
+    [MultiPortConsumer(typeof(ICodeGenerationController))]
     internal class SystemBuilderComponent : ComponentBase
     {
         #region Properties
@@ -21,6 +22,9 @@ namespace torneTec.Veos.Common.Components
 
         /// <summary>Gets the variable description handler that writes the VPUs' variable descriptions.</summary>
         internal static IVariableDescriptionHandler VariableDescriptionHandler { get; private set; }
+
+        /// <summary>Gets the code generation controller that runs the code generators of the VPUs' ECU configurations.</summary>
+        internal static ICodeGenerationController CodeGenerationController { get; private set; }
 
         #endregion
 
@@ -32,6 +36,7 @@ namespace torneTec.Veos.Common.Components
             IList<IOffSimRawMessage> messages = new List<IOffSimRawMessage>();
             BuildManager = ComponentContainer.Default.InitiateLifeCycleForComponent<IBuildManager>(messages, false);
             VariableDescriptionHandler = ComponentContainer.Default.InitiateLifeCycleForComponent<IVariableDescriptionHandler>(messages, false);
+            CodeGenerationController = ComponentContainer.Default.InitiateLifeCycleForComponent<ICodeGenerationController>(messages, false);
         }
 
         /// <summary>
