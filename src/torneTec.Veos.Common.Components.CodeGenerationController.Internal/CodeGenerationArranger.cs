@@ -57,7 +57,10 @@ namespace torneTec.Veos.Common.Components.CodeGenerationController.Internal
             get { return this.jobs; }
         }
 
-        /// <inheritdoc />
+        /// <summary>
+        /// Gets or sets how the jobs' code includes the generic implementations of their modules: linked where the
+        /// Target Simulation Module has them (the default), or copied into the folder the code is generated into.
+        /// </summary>
         public GenericImplementationLocation GenericImplementationBehaviorSetting { get; set; }
 
         #endregion

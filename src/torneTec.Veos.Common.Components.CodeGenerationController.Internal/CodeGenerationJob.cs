@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using torneTec.CmnEcuConfigBaseServices;
 using torneTec.Veos.Common.Components.CodeGenerationController.Enumerations;
@@ -12,6 +13,7 @@ using torneTec.Veos.Common.Libraries.BuilderTypes.Topology;
 using torneTec.Veos.Common.Libraries.BuilderTypes.VariableDescription;
 using torneTec.Veos.Common.Libraries.CodeGenerationBase.CodeGeneration;
 using torneTec.Veos.Common.Libraries.CodeGenerationBase.Exception;
+using torneTec.Veos.Common.Libraries.VeosCore;
 
 namespace torneTec.Veos.Common.Components.CodeGenerationController.Internal
 {
@@ -127,11 +129,41 @@ namespace torneTec.Veos.Common.Components.CodeGenerationController.Internal
             return this.CreateAccessibleCodeSymbols();
         }
 
-        /// <inheritdoc />
+        /// <summary>
+        /// Generates the code into a folder. The code includes the module's generic implementation, the files of the
+        /// folder <c>Generic/&lt;module&gt;</c> of the Target Simulation Module (module: the last part of the definition
+        /// reference of the module configuration), if there is one: as <see cref="GenericImplementationLocation.Linked"/>
+        /// the files where they are, as <see cref="GenericImplementationLocation.Copied"/> their copies in the folder.
+        /// </summary>
+        /// <param name="outputDirectory">The folder.</param>
+        /// <returns>The code files, or null if the code generator failed.</returns>
         public ICodeFileCollection GenerateCode(string outputDirectory)
         {
             var codeFiles = new CodeFileCollection();
-            return this.CodeGenerator.StartCodeGeneration(outputDirectory, codeFiles) ? codeFiles : null;
+            if (!this.CodeGenerator.StartCodeGeneration(outputDirectory, codeFiles))
+            {
+                return null;
+            }
+
+            string definitionReference = this.DefinitionReferenceOfModuleConfiguration;
+            string genericImplementation = Path.Combine(SimulatorCore.TsmRoot, "Generic", definitionReference.Substring(definitionReference.LastIndexOf('/') + 1));
+            if (Directory.Exists(genericImplementation))
+            {
+                foreach (string file in Directory.GetFiles(genericImplementation).OrderBy(file => file, StringComparer.Ordinal))
+                {
+                    string codeFile = file;
+                    if (this.LocationOfGenericImplementation == GenericImplementationLocation.Copied)
+                    {
+                        codeFile = Path.Combine(outputDirectory, Path.GetFileName(file));
+                        Directory.CreateDirectory(outputDirectory);
+                        File.Copy(file, codeFile, true);
+                    }
+
+                    codeFiles.Add(new CodeFile(codeFile));
+                }
+            }
+
+            return codeFiles;
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using torneTec.Veos.Common.Components.SystemBuilder.ET;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Topology;
 using torneTec.Veos.Common.Libraries.VeosObjectModel;
 using VpuPortDirection = torneTec.Veos.Common.Libraries.VeosObjectModel.VpuPortDirection;
+using VpuPortTransmissionFunction = torneTec.Veos.Common.Libraries.VeosObjectModel.VpuPortTransmissionFunction;
 
 namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
 {
@@ -19,7 +20,7 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         /// </summary>
         /// <param name="topology">The VPU's topology, which the frame code generators updated.</param>
         /// <param name="vpu">The VPU.</param>
-        /// <exception cref="SystemBuilderException">A bus is not a CAN bus, the only kind a simulation system has.</exception>
+        /// <exception cref="SystemBuilderException">A bus controller or bus has no protocol.</exception>
         public static void Transfer(IVpuTopology topology, IVpu vpu)
         {
             ITargetSoftwareConfiguration configuration = vpu.TargetSoftware.Configuration;
@@ -48,8 +49,8 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         #region Private Methods
 
         /// <summary>
-        /// Gives the VPU a port: a scalar or vectorial one with its initial values, direction, access index and
-        /// description.
+        /// Gives the VPU a port: a scalar or vectorial one with its initial values, direction, access index, transmission
+        /// function and description.
         /// </summary>
         private static void AddPort(IVpuPortTopology port, IVpu vpu)
         {
@@ -76,6 +77,7 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
             vpuPort.Name = port.Name;
             vpuPort.Direction = port.CanReceive && port.CanSend ? VpuPortDirection.InOut : port.CanReceive ? VpuPortDirection.In : VpuPortDirection.Out;
             vpuPort.AccessIndex = port.InternalAccessIndex;
+            vpuPort.TransmissionFunction = (VpuPortTransmissionFunction)port.TransmissionFunction;
             vpuPort.Unit = port.Unit;
             vpuPort.Description = port.Description;
             vpuPort.Origin = port.Origin;
@@ -87,14 +89,10 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         /// </summary>
         private static void AddBusController(IBusConnectorTopology connector, IVpu vpu)
         {
-            if (connector.Protocol != BusTopologyProtocol.CAN)
-            {
-                throw new SystemBuilderException(string.Format("The bus controller {0} of VPU {1} is a {2} controller: a simulation system has CAN buses only.", connector.Name, vpu.Name, connector.Protocol));
-            }
-
+            BusProtocolType protocol = GetProtocol(connector.Protocol, "bus controller " + connector.Name + " of VPU " + vpu.Name);
             IBus bus = connector.ConnectedBus == null ? null : GetBus(connector.ConnectedBus, vpu.Owner);
 
-            IBusController controller = vpu.AddNewBusController(connector.Id, BusProtocolType.CAN);
+            IBusController controller = vpu.AddNewBusController(connector.Id, protocol);
             controller.Name = connector.Name;
             controller.ControllerId = connector.ControllerId;
             if (bus == null)
@@ -122,15 +120,11 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         /// </summary>
         private static IBus GetBus(IBusTopology busTopology, ISimulationSystem system)
         {
-            if (busTopology.Protocol != BusTopologyProtocol.CAN)
-            {
-                throw new SystemBuilderException(string.Format("The bus {0} is a {1} bus: a simulation system has CAN buses only.", busTopology.Name, busTopology.Protocol));
-            }
-
+            BusProtocolType protocol = GetProtocol(busTopology.Protocol, "bus " + busTopology.Name);
             IBus bus = system.Buses.FirstOrDefault(item => item.Name == busTopology.Name);
             if (bus == null)
             {
-                bus = system.AddNewBus(busTopology.Id, BusProtocolType.CAN);
+                bus = system.AddNewBus(busTopology.Id, protocol);
                 bus.Name = busTopology.Name;
                 bus.BitsPerSecond = busTopology.BusSpeed;
             }
@@ -144,6 +138,25 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
             }
 
             return bus;
+        }
+
+        /// <summary>
+        /// Gets the protocol of a bus or bus controller of the simulation system for the one of the topology.
+        /// </summary>
+        /// <param name="protocol">The protocol in the topology.</param>
+        /// <param name="item">The bus or bus controller, as the exception names it.</param>
+        /// <exception cref="SystemBuilderException">The topology gives no protocol.</exception>
+        private static BusProtocolType GetProtocol(BusTopologyProtocol protocol, string item)
+        {
+            switch (protocol)
+            {
+                case BusTopologyProtocol.CAN:
+                    return BusProtocolType.CAN;
+                case BusTopologyProtocol.FlexRay:
+                    return BusProtocolType.FlexRay;
+                default:
+                    throw new SystemBuilderException(string.Format("The {0} has no protocol.", item));
+            }
         }
 
         #endregion

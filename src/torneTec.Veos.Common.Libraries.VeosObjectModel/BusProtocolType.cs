@@ -10,5 +10,8 @@ namespace torneTec.Veos.Common.Libraries.VeosObjectModel
 
         /// <summary>Controller Area Network (other spelling).</summary>
         Can = CAN,
+
+        /// <summary>FlexRay, simulated by an idealized bus controller.</summary>
+        FlexRay,
     }
 }

@@ -1,9 +1,17 @@
 namespace torneTec.Veos.Common.Libraries.VeosObjectModel
 {
     /// <summary>
-    /// The transmission function of a VPU port. (No values are used by the program.)
+    /// What a VPU port transmits (the port categories of the simulation frame, as the VPU topology names them).
     /// </summary>
     public enum VpuPortTransmissionFunction
     {
+        /// <summary>Input/output signals of the VPU.</summary>
+        IO,
+
+        /// <summary>Raw data.</summary>
+        Raw,
+
+        /// <summary>Signals for testing.</summary>
+        Testing,
     }
 }

@@ -8,6 +8,7 @@ using torneTec.CmnEcuConfigBaseServices;
 using torneTec.CmnEcuConfigBaseServices.Messages;
 using torneTec.Veos.Common.Components;
 using torneTec.Veos.Common.Components.CodeGenerationController;
+using torneTec.Veos.Common.Components.CodeGenerationController.Enumerations;
 using torneTec.Veos.Common.Components.CodeGenerationController.Messages;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Messages;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Topology;
@@ -47,7 +48,7 @@ namespace VpuGenerator.Tests
             List<IGenerationResult> results = Generate(arranger, folder, out List<ISubmittedMessage> messages);
 
             Assert.Contains(messages, message => message is ModuleConfigurationNotSupportedMessage && message.MessageText.Contains("/Test/Demo"));
-            Assert.Equal(new[] { "Det_Cfg.h", "Sab_Cfg.h" }, results.SelectMany(result => result.CodeFiles).Select(file => file.Name).OrderBy(name => name));
+            Assert.Equal(new[] { "Det.c", "Det_Cfg.h", "Sab_Cfg.h" }, results.SelectMany(result => result.CodeFiles).Select(file => file.Name).OrderBy(name => name));
             string det = File.ReadAllText(Path.Combine(folder, "Det_Cfg.h"));
             Assert.Contains("#define DET_BUFFERSIZE 17", det);
             Assert.Contains("#define DET_COUNTERRORS STD_ON", det);
@@ -95,6 +96,33 @@ namespace VpuGenerator.Tests
             Assert.Contains(messages, message => message is InvalidFunctionNameMessage && message.MessageText.Contains("1nit"));
             Assert.Equal(2, messages.OfType<ValidationFailedMessage>().Count());
             Assert.False(Directory.Exists(folder));
+        }
+
+        [Fact]
+        public void GenericImplementationOfAModuleIsLinkedInTheTsmOrCopiedIntoTheOutputFolder()
+        {
+            var manager = new ModuleManager();
+            IModule[] modules = { Load(manager, "/torneTec_Sim/Det", Values("DetValues.arxml")), Load(manager, "/torneTec_Sim/Sab", Values("SabValues.arxml")) };
+            Func<GenericImplementationLocation, string, IEnumerable<string>> sources = (location, folder) =>
+            {
+                ICodeGenerationArranger arranger = Controller().CreateNeutralCodeGenerator();
+                arranger.GenericImplementationBehaviorSetting = location;
+                Array.ForEach(modules, module => arranger.AppendModuleConfiguration(module, false));
+                return Generate(arranger, folder, out List<ISubmittedMessage> _).SelectMany(result => result.CodeFiles).Where(file => file.Name.EndsWith(".c")).Select(file => file.FullPath);
+            };
+
+            // Det has a generic implementation (Tsm/Generic/Det), Sab none.
+            string generic = Path.Combine(OutDir, "Tsm", "Generic", "Det", "Det.c");
+            string linked = NewFolder();
+            Assert.Equal(new[] { generic }, sources(GenericImplementationLocation.Linked, linked));
+            Assert.False(File.Exists(Path.Combine(linked, "Det.c")));
+
+            string copied = NewFolder();
+            Assert.Equal(new[] { Path.Combine(copied, "Det.c") }, sources(GenericImplementationLocation.Copied, copied));
+            Assert.Equal(File.ReadAllText(generic), File.ReadAllText(Path.Combine(copied, "Det.c")));
+            Compile(copied, "Det.c");
+            Directory.Delete(linked, true);
+            Directory.Delete(copied, true);
         }
 
         private static ICodeGenerationController Controller()

@@ -18,7 +18,7 @@ namespace VpuGenerator.Tests
         private static readonly string DataDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
 
         /// <summary>
-        /// The ECU configuration: Det, Sab, EcuM, SimFrame (two ports), Com, the idealized bus interface (a LIN controller)
+        /// The ECU configuration: Det, Sab, EcuM, SimFrame (two ports), Com, the idealized bus interface (a LIN controller, made FlexRay by the build test)
         /// with the EcuC it reads, the XCP service, an Os without definition.
         /// </summary>
         private static readonly string[] EcuConfiguration =
@@ -67,12 +67,26 @@ namespace VpuGenerator.Tests
             using (var program = new ProgramRunner())
             {
                 WriteContainer(program, true, EcuConfiguration);
+                using (ZipArchive zip = ZipFile.Open(program.PathOf("in/Vecu.ctlgz"), ZipArchiveMode.Update))
+                {
+                    // The idealized bus controller simulates FlexRay.
+                    ZipArchiveEntry idIf = zip.GetEntry("EcuConfiguration/DsIdBusIfValues.arxml");
+                    string values;
+                    using (var reader = new StreamReader(idIf.Open()))
+                    {
+                        values = reader.ReadToEnd();
+                    }
+
+                    idIf.Delete();
+                    Add(zip, "EcuConfiguration/DsIdBusIfValues.arxml", values.Replace(">LIN<", ">FlexRay<"));
+                }
 
                 // IdIf.c uses the handles of the PDU router's configuration, which is not generated.
                 Assert.True(program.Run("-i in/Vecu.ctlgz -j 31000 -e 31002 -b 4096 -m CFLAGS+=-DPduR_SpeedRx=0,CFLAGS+=-DPduR_LampTx=1") == 0, program.Output);
                 Assert.Matches("ModuleConfigurationCannotBeLoadedMessage: .*Os.arxml, /AUTOSAR/Os, No module definition", program.Output);
                 Assert.DoesNotContain("ModuleConfigurationNotSupportedMessage", program.Output);
                 Assert.DoesNotContain("InvalidBidirectionalReferenceFoundMessage", program.Output);
+                Assert.DoesNotContain("SymbolNameNotFoundMessage", program.Output);
                 foreach (string file in new[] { "Det_Cfg.h", "Sab_Cfg.h", "EcuM_Cfg.h", "Osim_VpuPorts.c", "Com.c", "IdIf.c" })
                 {
                     Assert.True(File.Exists(program.PathOf("Vecu_VpuGenerator/" + file)), file);
@@ -93,6 +107,12 @@ namespace VpuGenerator.Tests
                     Assert.All(services, service => Assert.Contains("/begin DAQ_MEMORY_CONSUMPTION 4096 ", service));
                     Assert.All(services, service => Assert.Contains("/begin EVENT \"Task10ms\" \"Task10ms\" 1 DAQ 255 10 6 0 /end EVENT", service));
                     Assert.Contains("SimulationTime", a2l);
+
+                    // The generic implementations (Det, EcuM, the Osim runtime) are in the VPU: the A2L has their addresses.
+                    XElement counter = XDocument.Load(osa.GetEntry("Vecu/Vecu.xml").Open()).Descendants("SymbolnameObj").Single(symbol => (string)symbol.Attribute("name") == "Det_ErrorCounter");
+                    string address = Regex.Match(a2l, @"NumberOfErrors\s.*?ECU_ADDRESS (0x[0-9A-Fa-f]+)", RegexOptions.Singleline).Groups[1].Value;
+                    Assert.Equal(Convert.ToUInt64((string)counter.Element("AddressProperty"), 16), Convert.ToUInt64(address, 16));
+                    Assert.NotEqual(0UL, Convert.ToUInt64(address, 16));
                 }
             }
         }

@@ -55,14 +55,14 @@ namespace VpuGenerator.Tests
         {
             string folder = Generate("EcuM", Values("EcuM"), out List<string> files, out IGenerationResult result);
 
-            Assert.Equal(new[] { "EcuM_Cfg.h", "EcuM_InitList.c", "EcuM_Rte.h" }, files);
+            Assert.Equal(new[] { "EcuM.c", "EcuM_Cfg.h", "EcuM_InitList.c", "EcuM_Rte.h" }, files);
             string initList = File.ReadAllText(Path.Combine(folder, "EcuM_InitList.c"));
             Assert.Matches(new Regex(@"EcuM_AL_DriverInitZero\([^)]*\)\s*\{[^}]*Dem_PreInit\(\);"), initList);
             Assert.Matches(new Regex(@"EcuM_AL_DriverInitOne\([^)]*\)\s*\{[^}]*NvM_Init\(\);[^}]*Dem_Init\(\);"), initList);
             Assert.Contains(result.AccessibleCodeSymbols.Variables, variable => variable.ReadableName == "NumberRunRequestsRefVar" && variable.SymbolName == "EcuM_CurrentNumberOfRunRequests");
 
             File.WriteAllText(Path.Combine(folder, "Rte_EcuMSwc.h"), "#include \"Std_Types.h\"\nStd_ReturnType Rte_Switch_currentMode_currentMode(uint8 mode);\n");
-            Compile(folder, "EcuM_InitList.c", Check(folder, "EcuM_Cfg.h", "EcuM_Rte.h",
+            Compile(folder, "EcuM_InitList.c", result.CodeFiles.Single(file => file.Name == "EcuM.c").FullPath, Check(folder, "EcuM_Cfg.h", "EcuM_Rte.h",
                 "(ECUM_DEV_ERROR_DETECT != STD_ON) || (ECUM_RUN_SELF_REQUEST_PERIOD != 10) || (ECUM_NUMBER_OF_USERS != 2) || (ECUM_DEFAULT_SHUTDOWN_TARGET != ECUM_STATE_RESET)"));
         }
 

@@ -39,7 +39,7 @@ namespace VpuGenerator.Tests
             List<IGenerationResult> results = arranger.StartCodeGeneration(folder).ToList();
 
             Assert.Equal(
-                new[] { "Dap_Cfg.c", "Dap_Cfg.h", "Osim_Cfg.h", "Osim_States.c", "Osim_States.h", "Osim_VpuPorts.c", "Osim_VpuPorts.h", "SmartFeatureManagers_Cfg.h" },
+                new[] { "Dap_Cfg.c", "Dap_Cfg.h", "Osim.c", "Osim_Cfg.h", "Osim_States.c", "Osim_States.h", "Osim_VpuPorts.c", "Osim_VpuPorts.h", "SmartFeatureManagers_Cfg.h" },
                 results.SelectMany(result => result.CodeFiles).Select(file => file.Name).OrderBy(name => name, StringComparer.Ordinal));
 
             IVariableDescription dap = results.Single(result => result.AccessibleCodeSymbols.ReadableName == "DataAccessPoints").AccessibleCodeSymbols;
@@ -81,7 +81,8 @@ namespace VpuGenerator.Tests
                 "#error \"configured services\"",
                 "#endif",
                 string.Empty));
-            foreach (string file in new[] { "Check.c", "Dap_Cfg.c", "Osim_States.c", "Osim_VpuPorts.c" })
+            string osim = results.SelectMany(result => result.CodeFiles).Single(file => file.Name == "Osim.c").FullPath;
+            foreach (string file in new[] { "Check.c", "Dap_Cfg.c", "Osim_States.c", "Osim_VpuPorts.c", osim })
             {
                 Compile(folder, file);
             }

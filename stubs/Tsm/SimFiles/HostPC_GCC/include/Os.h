@@ -1,6 +1,7 @@
 /*
  * Stand-in for Os.h, the operating system interface of the Target Simulation Module (TSM): only what the generated
- * application frame (AppFrm_generated.c) uses. The simulator that loads the VPU defines it.
+ * application frame (AppFrm_generated.c) and the ECU state manager (the default application mode of EcuM_Cfg.h) use.
+ * The simulator that loads the VPU defines it.
  */
 #ifndef OS_H
 #define OS_H
@@ -9,9 +10,13 @@
 
 #ifndef STATUSTYPEDEFINED
 #define STATUSTYPEDEFINED
-#define E_OK 0x00u
+#define E_OK 0u
 typedef unsigned char StatusType;
 #endif
+
+/* The application modes of the operating system; OSDEFAULTAPPMODE is the one it starts in by default. */
+typedef uint8 AppModeType;
+#define OSDEFAULTAPPMODE ((AppModeType)0)
 
 /* Ends the running task. */
 extern StatusType TerminateTask(void);
