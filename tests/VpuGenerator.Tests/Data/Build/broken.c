@@ -1,1 +1,0 @@
-int Broken_Value = ;

@@ -1,6 +1,0 @@
-#include "Model.h"
-
-void Task0(void)
-{
-    Model_Step();
-}
