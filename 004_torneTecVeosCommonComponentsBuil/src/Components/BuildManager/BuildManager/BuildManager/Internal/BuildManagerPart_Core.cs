@@ -7,6 +7,7 @@ using torneTec.Veos.Common.Libraries.BuilderCore;
 using torneTec.Veos.Common.Libraries.BuilderTypes.CodeGeneration;
 using torneTec.Veos.Common.Libraries.BuilderTypes.IO;
 using torneTec.Veos.Common.Libraries.VeosCore.Core;
+using torneTec.Veos.Common.Libraries.VeosCore.ModelManagement;
 using torneTec.Veos.Common.Libraries.VeosTypes;
 using torneTec.Veos.Common.Components.BuildManager.Internal.MakeFiles;
 using BuilderTypes = global::torneTec.Veos.Common.Libraries.BuilderTypes;
