@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using torneTec.Common.CCodeDom;
 using System.Linq;
@@ -7,6 +6,7 @@ using torneTec.Common.CCodeDom.CCodeFormatters;
 using torneTec.Common.CCodeDom.CCodeMembers;
 using torneTec.Veos.Common.Libraries.CodeGenerationBase.Utilities.CCodeDom;
 using Xunit;
+using static VpuGenerator.Tests.CodeGenerationRunner;
 
 namespace VpuGenerator.Tests
 {
@@ -15,7 +15,7 @@ namespace VpuGenerator.Tests
         [Fact]
         public void FilesBuiltLikeThePlugInsCompileWithGcc()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "CCodeDomTests_" + Guid.NewGuid().ToString("N"));
+            string folder = NewFolder();
 
             // Header and source of a module, as the code generators build them.
             var module = new CCodeModule("Demo_Cfg");
@@ -115,8 +115,7 @@ namespace VpuGenerator.Tests
             Assert.Contains("void Task0(void)", frameText);
             Assert.DoesNotContain("Type definitions", frameText);
             Assert.Equal(Path.Combine(folder, "AppFrm_generated.c"), frame.FileName);
-            Compile(folder, source.FileName);
-            Compile(folder, frame.FileName);
+            Compile("-c", folder, source.FileName, frame.FileName);
             Directory.Delete(folder, true);
         }
 
@@ -157,37 +156,6 @@ namespace VpuGenerator.Tests
             file.AddFunction("Render").Statements.Add(CCodeDomExtensions.CreateVariable("x").Assign(expression));
             string line = file.GetCode().Split('\n').Single(text => text.Contains("x = ")).Trim();
             return line.Substring(4, line.Length - 5);
-        }
-
-        private static void Compile(string folder, string file)
-        {
-            string include = FindPlatformHeaders();
-            var start = new ProcessStartInfo("gcc", "-c -Wall -Werror -I\"" + include + "\" -I\"" + folder + "\" -o /dev/null \"" + file + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardError = true,
-                RedirectStandardOutput = true
-            };
-            using (Process gcc = Process.Start(start))
-            {
-                string errors = gcc.StandardError.ReadToEnd();
-                gcc.WaitForExit();
-                Assert.True(gcc.ExitCode == 0, errors + Environment.NewLine + File.ReadAllText(file));
-            }
-        }
-
-        private static string FindPlatformHeaders()
-        {
-            for (var directory = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); directory != null; directory = directory.Parent)
-            {
-                string include = Path.Combine(directory.FullName, "stubs", "Tsm", "SimFiles", "HostPC_GCC", "include");
-                if (Directory.Exists(include))
-                {
-                    return include;
-                }
-            }
-
-            throw new DirectoryNotFoundException("The platform headers of the TSM stand-in are missing.");
         }
     }
 }

@@ -1,47 +1,36 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Xml;
 using torneTec.CmnEcuConfigBaseServices;
-using torneTec.CmnEcuConfigBaseServices.Messages;
-using torneTec.Veos.Common.Components;
 using torneTec.Veos.Common.Components.CodeGenerationController;
 using torneTec.Veos.Common.Components.CodeGenerationController.Enumerations;
 using torneTec.Veos.Common.Components.CodeGenerationController.Messages;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Messages;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Topology;
 using torneTec.Veos.Common.Libraries.BuilderTypes.VariableDescription;
-using torneTec.Veos.Common.Libraries.VeosCore.ComponentFoundation;
 using torneTec.Veos.Common.Libraries.VeosTypes;
 using torneTec.Veos.Common.Plugins.DetCodeGenerator.Messages;
 using torneTec.Veos.Common.Plugins.SabCodeGenerator.Messages;
 using Xunit;
-using Forwarder = torneTec.Veos.Common.Libraries.BuilderCore.BuilderCore;
+using static VpuGenerator.Tests.CodeGenerationRunner;
 
 namespace VpuGenerator.Tests
 {
     /// <summary>
     /// Code generation through the controller, as the system builder runs it: modules loaded from their definitions
-    /// and values, appended to an arranger, code generated into a folder. Not run beside the other tests that
-    /// create module classes: the WrapperGenerator's cache of module classes is not thread-safe.
+    /// and values, appended to an arranger, code generated into a folder.
     /// </summary>
-    [Collection("WrapperGenerator")]
     public class CodeGenerationTests
     {
-        private static readonly string OutDir = AppDomain.CurrentDomain.BaseDirectory;
-
-        private static string Values(string name) => File.ReadAllText(Path.Combine(OutDir, "Data", "CodeGeneration", name));
+        private static string Values(string name) => Data("CodeGeneration/" + name);
 
         [Fact]
         public void DetAndSabValuesGiveTheirHeadersAndDetErrorCountersAndAnUnsupportedModuleIsReported()
         {
             var manager = new ModuleManager();
-            ICodeGenerationArranger arranger = Controller().CreateNeutralCodeGenerator();
-            arranger.AppendModuleConfiguration(Load(manager, "/torneTec_Sim/Det", Values("DetValues.arxml")), false);
-            arranger.AppendModuleConfiguration(Load(manager, "/torneTec_Sim/Sab", Values("SabValues.arxml")), false);
-            IModule demo = WrapperGenerator.CreateNewModuleClass(Path.Combine(OutDir, "Data", "Ecuc", "Demo.arxml"), "/Test/Demo", manager, out List<IMessage> _);
+            ICodeGenerationArranger arranger = Arrange(manager, Values("DetValues.arxml"), Values("SabValues.arxml"));
+            IModule demo = WrapperGenerator.CreateNewModuleClass(Path.Combine(OutDir, "Data", "Ecuc", "Demo.arxml"), "/Test/Demo", manager, out _);
             arranger.AppendModuleConfiguration(demo, false);
 
             string folder = NewFolder();
@@ -77,17 +66,14 @@ namespace VpuGenerator.Tests
                 "void (*const startup)(void) = SAB_AUTOSTART_FUNCTION;",
                 "void (*const shutdown)(void) = SAB_SHUTDOWN_FUNCTION;",
                 string.Empty));
-            Compile(folder, "Check.c");
+            Compile("-c", folder, "Check.c");
             Directory.Delete(folder, true);
         }
 
         [Fact]
         public void InvalidValuesGiveTheGeneratorsMessageAndNoFile()
         {
-            var manager = new ModuleManager();
-            ICodeGenerationArranger arranger = Controller().CreateNeutralCodeGenerator();
-            arranger.AppendModuleConfiguration(Load(manager, "/torneTec_Sim/Det", Values("DetValues.arxml").Replace(">16<", ">65536<")), false);
-            arranger.AppendModuleConfiguration(Load(manager, "/torneTec_Sim/Sab", Values("SabValues.arxml").Replace(">EcuM_Init<", ">1nit<")), false);
+            ICodeGenerationArranger arranger = Arrange(new ModuleManager(), Values("DetValues.arxml").Replace(">16<", ">65536<"), Values("SabValues.arxml").Replace(">EcuM_Init<", ">1nit<"));
 
             string folder = NewFolder();
             Assert.Empty(Generate(arranger, folder, out List<ISubmittedMessage> messages));
@@ -102,7 +88,7 @@ namespace VpuGenerator.Tests
         public void GenericImplementationOfAModuleIsLinkedInTheTsmOrCopiedIntoTheOutputFolder()
         {
             var manager = new ModuleManager();
-            IModule[] modules = { Load(manager, "/torneTec_Sim/Det", Values("DetValues.arxml")), Load(manager, "/torneTec_Sim/Sab", Values("SabValues.arxml")) };
+            IModule[] modules = { Load(manager, Values("DetValues.arxml")), Load(manager, Values("SabValues.arxml")) };
             Func<GenericImplementationLocation, string, IEnumerable<string>> sources = (location, folder) =>
             {
                 ICodeGenerationArranger arranger = Controller().CreateNeutralCodeGenerator();
@@ -120,65 +106,9 @@ namespace VpuGenerator.Tests
             string copied = NewFolder();
             Assert.Equal(new[] { Path.Combine(copied, "Det.c") }, sources(GenericImplementationLocation.Copied, copied));
             Assert.Equal(File.ReadAllText(generic), File.ReadAllText(Path.Combine(copied, "Det.c")));
-            Compile(copied, "Det.c");
+            Compile("-c", copied, "Det.c");
             Directory.Delete(linked, true);
             Directory.Delete(copied, true);
-        }
-
-        private static ICodeGenerationController Controller()
-        {
-            return ComponentContainer.Default.InitiateLifeCycleForComponent<ICodeGenerationController>(new List<IOffSimRawMessage>(), false);
-        }
-
-        private static IModule Load(ModuleManager manager, string definitionReference, string values)
-        {
-            ICodeGeneratorDetector detector = ComponentContainer.Default.InitiateLifeCycleForComponent<ICodeGeneratorDetector>(new List<IOffSimRawMessage>(), false);
-            Type moduleType = detector.GetSupportedModuleDefinitions(false).Single(entry => entry.Key == definitionReference).Value;
-            string definition = Path.Combine(OutDir, "ModuleDefinitions", definitionReference.Substring(definitionReference.LastIndexOf('/') + 1) + ".arxml");
-            IModule module = WrapperGenerator.CreateNewModuleClass(definition, definitionReference, moduleType, manager, out List<IMessage> messages);
-            Assert.Empty(messages);
-            var document = new XmlDocument();
-            document.LoadXml(values);
-            Assert.Equal(EnumImportExportResult.Ok, XmlImport.Import(document, module));
-            return module;
-        }
-
-        private static List<IGenerationResult> Generate(ICodeGenerationArranger arranger, string folder, out List<ISubmittedMessage> messages)
-        {
-            var submitted = new List<ISubmittedMessage>();
-            messages = submitted;
-            Action<object, ISubmittedMessage> collect = (sender, message) => submitted.Add(message);
-            Forwarder.Default.MessageForwarder.MessageSubmitted += collect;
-            try
-            {
-                return arranger.StartCodeGeneration(folder).ToList();
-            }
-            finally
-            {
-                Forwarder.Default.MessageForwarder.MessageSubmitted -= collect;
-            }
-        }
-
-        private static string NewFolder()
-        {
-            return Path.Combine(Path.GetTempPath(), "CodeGenerationTests", Guid.NewGuid().ToString("N"));
-        }
-
-        private static void Compile(string folder, string file)
-        {
-            string include = Path.Combine(OutDir, "Tsm", "SimFiles", "HostPC_GCC", "include");
-            var start = new ProcessStartInfo("gcc", "-c -Wall -Werror -I\"" + include + "\" -I\"" + folder + "\" -o /dev/null \"" + Path.Combine(folder, file) + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardError = true,
-                RedirectStandardOutput = true
-            };
-            using (Process gcc = Process.Start(start))
-            {
-                string errors = gcc.StandardError.ReadToEnd();
-                gcc.WaitForExit();
-                Assert.True(gcc.ExitCode == 0, errors + File.ReadAllText(Path.Combine(folder, "Det_Cfg.h")) + File.ReadAllText(Path.Combine(folder, "Sab_Cfg.h")));
-            }
         }
     }
 }

@@ -1,20 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Xml;
 using System.Xml.Linq;
 using torneTec.CmnEcuConfigBaseServices;
-using torneTec.CmnEcuConfigBaseServices.Messages;
-using torneTec.Veos.Common.Components;
 using torneTec.Veos.Common.Components.CodeGenerationController;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Messages;
-using torneTec.Veos.Common.Libraries.VeosCore.ComponentFoundation;
-using torneTec.Veos.Common.Libraries.VeosTypes;
 using torneTec.Veos.Common.Plugins.ComCodeGenerator.Messages;
 using Xunit;
-using Forwarder = torneTec.Veos.Common.Libraries.BuilderCore.BuilderCore;
+using static VpuGenerator.Tests.CodeGenerationRunner;
 
 namespace VpuGenerator.Tests
 {
@@ -22,16 +16,13 @@ namespace VpuGenerator.Tests
     /// The AUTOSAR Com code generator (011) through the controller: Com values with two sent I-PDUs, one carrying a
     /// signal group, give Com.h/Com.c that compile beside the TSM stand-in's headers; checked mistakes give their message.
     /// </summary>
-    [Collection("WrapperGenerator")]
     public class ComTests
     {
-        private static readonly string OutDir = AppDomain.CurrentDomain.BaseDirectory;
-
         [Fact]
         public void ComValuesGiveComModuleWithTheirPdusAndSignalsThatCompiles()
         {
             string folder = NewFolder();
-            List<IGenerationResult> results = Generate(Values(), folder, out List<ISubmittedMessage> _);
+            List<IGenerationResult> results = Generate(Arrange(new ModuleManager(), Values().ToString()), folder, out List<ISubmittedMessage> _);
 
             Assert.Equal(new[] { "Com.c", "Com.h" }, results.SelectMany(result => result.CodeFiles).Select(file => file.Name).OrderBy(name => name));
             string header = File.ReadAllText(Path.Combine(folder, "Com.h"));
@@ -45,7 +36,7 @@ namespace VpuGenerator.Tests
             Assert.Contains("Dsfral_PackLE(PduInfoPtr->SduDataPtr, Com_SignalBuffer_BrakeGroup.elemBrakeActive, 8, 1);", source);
             Assert.Contains("Com_TriggerIPDUSend(TxPduBrake);", source);
 
-            Compile(folder, "Com.c");
+            Compile("-c", folder, "Com.c");
             Directory.Delete(folder, true);
         }
 
@@ -64,7 +55,7 @@ namespace VpuGenerator.Tests
                 mistake.Make(values);
                 string folder = NewFolder();
 
-                Assert.Empty(Generate(values, folder, out List<ISubmittedMessage> messages));
+                Assert.Empty(Generate(Arrange(new ModuleManager(), values.ToString()), folder, out List<ISubmittedMessage> messages));
                 Assert.Contains(mistake.Name, Assert.Single(messages, message => message.GetType() == mistake.Message).MessageText);
                 Assert.False(Directory.Exists(folder));
             }
@@ -77,57 +68,7 @@ namespace VpuGenerator.Tests
 
         private static XDocument Values()
         {
-            return XDocument.Load(Path.Combine(OutDir, "Data", "Com", "ComValues.arxml"));
-        }
-
-        private static List<IGenerationResult> Generate(XDocument values, string folder, out List<ISubmittedMessage> messages)
-        {
-            var noMessages = new List<IOffSimRawMessage>();
-            ICodeGeneratorDetector detector = ComponentContainer.Default.InitiateLifeCycleForComponent<ICodeGeneratorDetector>(noMessages, false);
-            Type moduleType = detector.GetSupportedModuleDefinitions(false).Single(entry => entry.Key == "/torneTec_Sim/Com").Value;
-            string definition = Path.Combine(OutDir, "ModuleDefinitions", "Com.arxml");
-            IModule module = WrapperGenerator.CreateNewModuleClass(definition, "/torneTec_Sim/Com", moduleType, new ModuleManager(), out List<IMessage> wrapperMessages);
-            Assert.Empty(wrapperMessages);
-            var document = new XmlDocument();
-            document.LoadXml(values.ToString());
-            Assert.Equal(EnumImportExportResult.Ok, XmlImport.Import(document, module));
-
-            ICodeGenerationArranger arranger = ComponentContainer.Default.InitiateLifeCycleForComponent<ICodeGenerationController>(noMessages, false).CreateNeutralCodeGenerator();
-            arranger.AppendModuleConfiguration(module, false);
-            var submitted = new List<ISubmittedMessage>();
-            messages = submitted;
-            Action<object, ISubmittedMessage> collect = (sender, message) => submitted.Add(message);
-            Forwarder.Default.MessageForwarder.MessageSubmitted += collect;
-            try
-            {
-                return arranger.StartCodeGeneration(folder).ToList();
-            }
-            finally
-            {
-                Forwarder.Default.MessageForwarder.MessageSubmitted -= collect;
-            }
-        }
-
-        private static string NewFolder()
-        {
-            return Path.Combine(Path.GetTempPath(), "ComTests", Guid.NewGuid().ToString("N"));
-        }
-
-        private static void Compile(string folder, string file)
-        {
-            string include = Path.Combine(OutDir, "Tsm", "SimFiles", "HostPC_GCC", "include");
-            var start = new ProcessStartInfo("gcc", "-c -Wall -Werror -I\"" + include + "\" -I\"" + folder + "\" -o /dev/null \"" + Path.Combine(folder, file) + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardError = true,
-                RedirectStandardOutput = true
-            };
-            using (Process gcc = Process.Start(start))
-            {
-                string errors = gcc.StandardError.ReadToEnd();
-                gcc.WaitForExit();
-                Assert.True(gcc.ExitCode == 0, errors);
-            }
+            return XDocument.Parse(Data("Com/ComValues.arxml"));
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Xunit;
+using static VpuGenerator.Tests.CodeGenerationRunner;
 
 namespace VpuGenerator.Tests
 {
@@ -15,8 +16,6 @@ namespace VpuGenerator.Tests
     /// </summary>
     public class CtlgzTests
     {
-        private static readonly string DataDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
-
         /// <summary>
         /// The ECU configuration: Det, Sab, EcuM, SimFrame (two ports), Com, the idealized bus interface (a LIN controller, made FlexRay by the build test)
         /// with the EcuC it reads, the XCP service, an Os without definition.
@@ -42,7 +41,7 @@ namespace VpuGenerator.Tests
                 foreach (string values in valuesFiles)
                 {
                     string entry = "EcuConfiguration/" + Path.GetFileName(values);
-                    Add(zip, entry, File.ReadAllText(Path.Combine(DataDirectory, values)));
+                    Add(zip, entry, Data(values));
                     files.Add(new XElement("File", new XAttribute("Type", "EcucValues"), entry));
                 }
 

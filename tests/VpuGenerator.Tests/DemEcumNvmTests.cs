@@ -1,22 +1,16 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Xml;
 using torneTec.CmnEcuConfigBaseServices;
-using torneTec.CmnEcuConfigBaseServices.Messages;
-using torneTec.Veos.Common.Components;
 using torneTec.Veos.Common.Components.CodeGenerationController;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Messages;
-using torneTec.Veos.Common.Libraries.VeosCore.ComponentFoundation;
-using torneTec.Veos.Common.Libraries.VeosTypes;
 using torneTec.Veos.Common.Plugins.DemCodeGenerator.Messages;
 using torneTec.Veos.Common.Plugins.EcumCodeGenerator.Messages;
 using torneTec.Veos.Common.Plugins.NvmCodeGenerator.Messages;
 using Xunit;
-using Forwarder = torneTec.Veos.Common.Libraries.BuilderCore.BuilderCore;
+using static VpuGenerator.Tests.CodeGenerationRunner;
 
 namespace VpuGenerator.Tests
 {
@@ -24,17 +18,14 @@ namespace VpuGenerator.Tests
     /// The Dem, EcuM and NvM code generators through the controller: values loaded against the module definitions,
     /// code generated into a folder and compiled with gcc beside the TSM stand-in's headers and the RTE's headers.
     /// </summary>
-    [Collection("WrapperGenerator")]
     public class DemEcumNvmTests
     {
-        private static readonly string OutDir = AppDomain.CurrentDomain.BaseDirectory;
-
-        private static string Values(string module) => File.ReadAllText(Path.Combine(OutDir, "Data", "DemEcumNvm", module + "Values.arxml"));
+        private static string Values(string module) => Data("DemEcumNvm/" + module + "Values.arxml");
 
         [Fact]
         public void DemValuesGiveConfigCallbacksAndRteHeaderWithBothEvents()
         {
-            string folder = Generate("Dem", Values("Dem"), out List<string> files, out _);
+            string folder = Generate(Values("Dem"), out List<string> files, out _);
 
             Assert.Equal(new[] { "DemCallback.c", "DemCallback.h", "DemConfig.c", "DemConfig.h", "Dem_Rte_generated.h" }, files);
             string config = File.ReadAllText(Path.Combine(folder, "DemConfig.h"));
@@ -46,14 +37,15 @@ namespace VpuGenerator.Tests
 
             File.WriteAllText(Path.Combine(folder, "Rte_DemSwc.h"), "#include \"Std_Types.h\"\nStd_ReturnType Rte_Call_Event1_InitMonitor(uint8 kind);\n" +
                 "Std_ReturnType Rte_Call_Event2_StatusChanged(uint8 oldStatus, uint8 newStatus);\n");
-            Compile(folder, "DemCallback.c", "DemConfig.c", Check(folder, "DemConfig.h", "DemCallback.h",
+            Compile("-c", folder, "DemCallback.c", "DemConfig.c", Check(folder, "DemConfig.h", "DemCallback.h",
                 "(DEM_NUMBER_OF_EVENTS != 2) || (DEM_NUMBER_OF_DTCS != 2) || (DEM_NUMBER_OF_PDB_COUNTER_BASED_ALGS != 1) || (DEM_RTE_INTERFACE != STD_ON)"));
+            Directory.Delete(folder, true);
         }
 
         [Fact]
         public void EcumValuesGiveConfigAndInitListCallingTheInitFunctionsInOrder()
         {
-            string folder = Generate("EcuM", Values("EcuM"), out List<string> files, out IGenerationResult result);
+            string folder = Generate(Values("EcuM"), out List<string> files, out IGenerationResult result);
 
             Assert.Equal(new[] { "EcuM.c", "EcuM_Cfg.h", "EcuM_InitList.c", "EcuM_Rte.h" }, files);
             string initList = File.ReadAllText(Path.Combine(folder, "EcuM_InitList.c"));
@@ -62,14 +54,15 @@ namespace VpuGenerator.Tests
             Assert.Contains(result.AccessibleCodeSymbols.Variables, variable => variable.ReadableName == "NumberRunRequestsRefVar" && variable.SymbolName == "EcuM_CurrentNumberOfRunRequests");
 
             File.WriteAllText(Path.Combine(folder, "Rte_EcuMSwc.h"), "#include \"Std_Types.h\"\nStd_ReturnType Rte_Switch_currentMode_currentMode(uint8 mode);\n");
-            Compile(folder, "EcuM_InitList.c", result.CodeFiles.Single(file => file.Name == "EcuM.c").FullPath, Check(folder, "EcuM_Cfg.h", "EcuM_Rte.h",
+            Compile("-c", folder, "EcuM_InitList.c", result.CodeFiles.Single(file => file.Name == "EcuM.c").FullPath, Check(folder, "EcuM_Cfg.h", "EcuM_Rte.h",
                 "(ECUM_DEV_ERROR_DETECT != STD_ON) || (ECUM_RUN_SELF_REQUEST_PERIOD != 10) || (ECUM_NUMBER_OF_USERS != 2) || (ECUM_DEFAULT_SHUTDOWN_TARGET != ECUM_STATE_RESET)"));
+            Directory.Delete(folder, true);
         }
 
         [Fact]
         public void NvmValuesGiveConfigAndCallbacksWithBothBlocks()
         {
-            string folder = Generate("NvM", Values("NvM"), out List<string> files, out IGenerationResult result);
+            string folder = Generate(Values("NvM"), out List<string> files, out IGenerationResult result);
 
             Assert.Equal(new[] { "NvM_Cbk.c", "NvM_Cfg.h", "NvM_Rte_generated.h" }, files);
             string callbacks = File.ReadAllText(Path.Combine(folder, "NvM_Cbk.c"));
@@ -80,61 +73,38 @@ namespace VpuGenerator.Tests
             File.WriteAllText(Path.Combine(folder, "Rte_NvMSwc.h"), "#include \"NvM_Cbk.h\"\n" +
                 "Std_ReturnType Rte_Call_Block2_JobFinished(uint8 id, NvM_RequestResultType result);\n" +
                 "Std_ReturnType Rte_Call_Block3_JobFinished(uint8 id, NvM_RequestResultType result);\n");
-            Compile(folder, "NvM_Cbk.c", Check(folder, "NvM_Cfg.h", "NvM_Rte_generated.h", "(NVM_TOTAL_NUM_OF_NVRAM_BLOCKS != 2) || (NVM_RTE_INTERFACE != STD_ON)"));
+            Compile("-c", folder, "NvM_Cbk.c", Check(folder, "NvM_Cfg.h", "NvM_Rte_generated.h", "(NVM_TOTAL_NUM_OF_NVRAM_BLOCKS != 2) || (NVM_RTE_INTERFACE != STD_ON)"));
+            Directory.Delete(folder, true);
         }
 
         [Fact]
         public void EachGeneratorsCheckedMistakeGivesItsMessageAndNoFile()
         {
             string dem = Regex.Replace(Values("Dem"), @"<SUB-CONTAINERS>\s*<CONTAINER>\s*<SHORT-NAME>CounterBased.*?</SUB-CONTAINERS>", string.Empty, RegexOptions.Singleline);
-            Generate("Dem", dem, out List<string> files, out _, out List<ISubmittedMessage> messages);
+            Generate(dem, out List<string> files, out _, out List<ISubmittedMessage> messages);
             Assert.Empty(files);
             Assert.Contains(messages, message => message is DemConfigCorrupt);
 
-            Generate("EcuM", Regex.Replace(Values("EcuM"), @"(EcuMIncludeDet</DEFINITION-REF>\s*<VALUE>)true", "${1}false"), out files, out _, out messages);
+            Generate(Regex.Replace(Values("EcuM"), @"(EcuMIncludeDet</DEFINITION-REF>\s*<VALUE>)true", "${1}false"), out files, out _, out messages);
             Assert.Empty(files);
             Assert.Contains(messages, message => message is DetConfigMismatch);
 
-            Generate("NvM", Values("NvM").Replace("<VALUE>3</VALUE>", "<VALUE>2</VALUE>"), out files, out _, out messages);
+            Generate(Values("NvM").Replace("<VALUE>3</VALUE>", "<VALUE>2</VALUE>"), out files, out _, out messages);
             Assert.Empty(files);
             Assert.Contains(messages, message => message is NonUniqueIdentifiersFoundMessage);
         }
 
-        private static string Generate(string module, string values, out List<string> files, out IGenerationResult result)
+        private static string Generate(string values, out List<string> files, out IGenerationResult result)
         {
-            string folder = Generate(module, values, out files, out result, out List<ISubmittedMessage> messages);
+            string folder = Generate(values, out files, out result, out List<ISubmittedMessage> messages);
             Assert.DoesNotContain(messages, message => message.Severity >= torneTec.Veos.Common.Libraries.VeosTypes.Severity.Error);
             return folder;
         }
 
-        private static string Generate(string module, string values, out List<string> files, out IGenerationResult result, out List<ISubmittedMessage> messages)
+        private static string Generate(string values, out List<string> files, out IGenerationResult result, out List<ISubmittedMessage> messages)
         {
-            ICodeGenerationController controller = ComponentContainer.Default.InitiateLifeCycleForComponent<ICodeGenerationController>(new List<IOffSimRawMessage>(), false);
-            string definitionReference = "/torneTec_Sim/" + module;
-            Type moduleType = controller.SupportedCodeGeneratorMetaInfo[definitionReference];
-            string definition = Path.Combine(OutDir, "ModuleDefinitions", module + ".arxml");
-            IModule configuration = WrapperGenerator.CreateNewModuleClass(definition, definitionReference, moduleType, new ModuleManager(), out List<IMessage> loadMessages);
-            Assert.Empty(loadMessages);
-            var document = new XmlDocument();
-            document.LoadXml(values);
-            Assert.Equal(EnumImportExportResult.Ok, XmlImport.Import(document, configuration));
-
-            ICodeGenerationArranger arranger = controller.CreateNeutralCodeGenerator();
-            arranger.AppendModuleConfiguration(configuration, false);
-            string folder = Path.Combine(Path.GetTempPath(), "DemEcumNvmTests", Guid.NewGuid().ToString("N"));
-            var submitted = new List<ISubmittedMessage>();
-            Action<object, ISubmittedMessage> collect = (sender, message) => submitted.Add(message);
-            Forwarder.Default.MessageForwarder.MessageSubmitted += collect;
-            try
-            {
-                result = arranger.StartCodeGeneration(folder).SingleOrDefault();
-            }
-            finally
-            {
-                Forwarder.Default.MessageForwarder.MessageSubmitted -= collect;
-            }
-
-            messages = submitted;
+            string folder = NewFolder();
+            result = CodeGenerationRunner.Generate(Arrange(new ModuleManager(), values), folder, out messages).SingleOrDefault();
             files = result == null ? new List<string>() : result.CodeFiles.Select(file => file.Name).OrderBy(name => name, StringComparer.Ordinal).ToList();
             return folder;
         }
@@ -143,28 +113,6 @@ namespace VpuGenerator.Tests
         {
             File.WriteAllText(Path.Combine(folder, "Check.c"), "#include \"" + header1 + "\"\n#include \"" + header2 + "\"\n#if " + wrongValues + "\n#error \"configured values\"\n#endif\n");
             return "Check.c";
-        }
-
-        private static void Compile(string folder, params string[] files)
-        {
-            string include = Path.Combine(OutDir, "Tsm", "SimFiles", "HostPC_GCC", "include");
-            foreach (string file in files)
-            {
-                var start = new ProcessStartInfo("gcc", "-c -Wall -Werror -I\"" + include + "\" -I\"" + folder + "\" -o /dev/null \"" + Path.Combine(folder, file) + "\"")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardError = true,
-                    RedirectStandardOutput = true
-                };
-                using (Process gcc = Process.Start(start))
-                {
-                    string errors = gcc.StandardError.ReadToEnd();
-                    gcc.WaitForExit();
-                    Assert.True(gcc.ExitCode == 0, file + ": " + errors);
-                }
-            }
-
-            Directory.Delete(folder, true);
         }
     }
 }

@@ -12,7 +12,6 @@ namespace VpuGenerator.Tests
     /// <summary>
     /// ECU configuration (003): typed modules from parameter definitions, import, export, references.
     /// </summary>
-    [Collection("WrapperGenerator")]
     public class EcuConfigurationTests
     {
         private static readonly string OutDir = AppDomain.CurrentDomain.BaseDirectory;

@@ -1,23 +1,18 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Xml;
 using torneTec.CmnEcuConfigBaseServices;
-using torneTec.CmnEcuConfigBaseServices.Messages;
-using torneTec.Veos.Common.Components;
 using torneTec.Veos.Common.Components.CodeGenerationController;
 using torneTec.Veos.Common.Components.CodeGenerationController.Messages;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Messages;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Topology;
 using torneTec.Veos.Common.Libraries.BuilderTypes.VariableDescription;
-using torneTec.Veos.Common.Libraries.VeosCore.ComponentFoundation;
 using torneTec.Veos.Common.Libraries.VeosTypes;
 using torneTec.Veos.Common.Plugins.DapCodeGenerator.Messages;
 using Xunit;
-using Forwarder = torneTec.Veos.Common.Libraries.BuilderCore.BuilderCore;
+using static VpuGenerator.Tests.CodeGenerationRunner;
 
 namespace VpuGenerator.Tests
 {
@@ -26,15 +21,12 @@ namespace VpuGenerator.Tests
     /// system builder runs them: modules loaded from their definitions and values, code generated into a folder,
     /// the VPU topology updated.
     /// </summary>
-    [Collection("WrapperGenerator")]
     public class FrameGeneratorTests
     {
-        private static readonly string OutDir = AppDomain.CurrentDomain.BaseDirectory;
-
         [Fact]
         public void FrameValuesGiveTheFrameFilesVariablesAndPortsAndTheFilesCompile()
         {
-            ICodeGenerationArranger arranger = Arranger(Values("DsSimFrame.arxml"), Values("Dap.arxml"), Values("DsSFMC.arxml"));
+            ICodeGenerationArranger arranger = Arrange(new ModuleManager(), Values("DsSimFrame.arxml"), Values("Dap.arxml"), Values("DsSFMC.arxml"));
             string folder = NewFolder();
             List<IGenerationResult> results = arranger.StartCodeGeneration(folder).ToList();
 
@@ -82,10 +74,7 @@ namespace VpuGenerator.Tests
                 "#endif",
                 string.Empty));
             string osim = results.SelectMany(result => result.CodeFiles).Single(file => file.Name == "Osim.c").FullPath;
-            foreach (string file in new[] { "Check.c", "Dap_Cfg.c", "Osim_States.c", "Osim_VpuPorts.c", osim })
-            {
-                Compile(folder, file);
-            }
+            Compile("-c", folder, "Check.c", "Dap_Cfg.c", "Osim_States.c", "Osim_VpuPorts.c", osim);
 
             Directory.Delete(folder, true);
         }
@@ -97,7 +86,8 @@ namespace VpuGenerator.Tests
                 + "<DEFINITION-REF DEST=\"PARAM-CONF-CONTAINER-DEF\">/torneTec_VEOS/DsSimFrame/DsSimFrameGeneral/DsSimFramePilSimulation</DEFINITION-REF>"
                 + "<PARAMETER-VALUES><INTEGER-VALUE><DEFINITION-REF DEST=\"INTEGER-PARAM-DEF\">/torneTec_VEOS/DsSimFrame/DsSimFrameGeneral/DsSimFramePilSimulation/DsSimFramePilSerialPortId</DEFINITION-REF>"
                 + "<VALUE>300</VALUE></INTEGER-VALUE></PARAMETER-VALUES></CONTAINER>";
-            ICodeGenerationArranger arranger = Arranger(
+            ICodeGenerationArranger arranger = Arrange(
+                new ModuleManager(),
                 new Regex("<SUB-CONTAINERS>").Replace(Values("DsSimFrame.arxml"), "<SUB-CONTAINERS>" + pil, 1).Replace("Inputs/Speed<", "Inputs/<"),
                 Values("Dap.arxml").Replace("<SHORT-NAME>Speed<", "<SHORT-NAME><"),
                 Values("DsSFMC.arxml").Replace(">true<", ">false<"));
@@ -109,69 +99,6 @@ namespace VpuGenerator.Tests
             Assert.Contains(messages, message => message is ValidationFailedMessage && message.MessageText.Contains("SmartFeatureManagers"));
         }
 
-        private static string Values(string name) => File.ReadAllText(Path.Combine(OutDir, "Data", "Frame", name));
-
-        private static ICodeGenerationArranger Arranger(params string[] values)
-        {
-            ICodeGenerationController controller = ComponentContainer.Default.InitiateLifeCycleForComponent<ICodeGenerationController>(new List<IOffSimRawMessage>(), false);
-            var manager = new ModuleManager();
-            ICodeGenerationArranger arranger = controller.CreateNeutralCodeGenerator();
-            foreach (string text in values)
-            {
-                var document = new XmlDocument();
-                document.LoadXml(text);
-                string definitionReference = document.GetElementsByTagName("DEFINITION-REF")[0].InnerText;
-                string definition = Path.Combine(OutDir, "ModuleDefinitions", definitionReference.Substring(definitionReference.LastIndexOf('/') + 1) + ".arxml");
-                IModule module = WrapperGenerator.CreateNewModuleClass(definition, definitionReference, controller.SupportedCodeGeneratorMetaInfo[definitionReference], manager, out List<IMessage> loadMessages);
-                Assert.Empty(loadMessages);
-                Assert.Equal(EnumImportExportResult.Ok, XmlImport.Import(document, module));
-                arranger.AppendModuleConfiguration(module, false);
-            }
-
-            return arranger;
-        }
-
-        private static List<IGenerationResult> Generate(ICodeGenerationArranger arranger, string folder, out List<ISubmittedMessage> messages)
-        {
-            var submitted = new List<ISubmittedMessage>();
-            messages = submitted;
-            Action<object, ISubmittedMessage> collect = (sender, message) =>
-            {
-                // Passed on to the builder output as without a subscriber: tests running beside this one read it.
-                submitted.Add(message);
-                Forwarder.Default.WriteLineToOutput(message.Severity + ": " + message.MessageText, false);
-            };
-            Forwarder.Default.MessageForwarder.MessageSubmitted += collect;
-            try
-            {
-                return arranger.StartCodeGeneration(folder).ToList();
-            }
-            finally
-            {
-                Forwarder.Default.MessageForwarder.MessageSubmitted -= collect;
-            }
-        }
-
-        private static void Compile(string folder, string file)
-        {
-            string include = Path.Combine(OutDir, "Tsm", "SimFiles", "HostPC_GCC", "include");
-            var start = new ProcessStartInfo("gcc", "-c -Wall -Werror -I\"" + include + "\" -I\"" + folder + "\" -o /dev/null \"" + Path.Combine(folder, file) + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardError = true,
-                RedirectStandardOutput = true
-            };
-            using (Process gcc = Process.Start(start))
-            {
-                string errors = gcc.StandardError.ReadToEnd();
-                gcc.WaitForExit();
-                Assert.True(gcc.ExitCode == 0, file + ": " + errors);
-            }
-        }
-
-        private static string NewFolder()
-        {
-            return Path.Combine(Path.GetTempPath(), "FrameGeneratorTests", Guid.NewGuid().ToString("N"));
-        }
+        private static string Values(string name) => Data("Frame/" + name);
     }
 }

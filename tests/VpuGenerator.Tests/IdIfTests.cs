@@ -1,22 +1,16 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Xml;
 using torneTec.CmnEcuConfigBaseServices;
-using torneTec.CmnEcuConfigBaseServices.Messages;
-using torneTec.Veos.Common.Components;
 using torneTec.Veos.Common.Components.CodeGenerationController;
 using torneTec.Veos.Common.Components.CodeGenerationController.Messages;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Messages;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Topology;
-using torneTec.Veos.Common.Libraries.VeosCore.ComponentFoundation;
-using torneTec.Veos.Common.Libraries.VeosTypes;
 using torneTec.Veos.Common.Plugins.IdIfCodeGenerator.Messages;
 using Xunit;
-using Forwarder = torneTec.Veos.Common.Libraries.BuilderCore.BuilderCore;
+using static VpuGenerator.Tests.CodeGenerationRunner;
 
 namespace VpuGenerator.Tests
 {
@@ -24,12 +18,9 @@ namespace VpuGenerator.Tests
     /// The idealized bus interface (DsIdBusIf) through the controller, as the system builder runs it: the DsIdBusIf
     /// module with the EcuC module it reads appended, code generated into a folder, the VPU topology updated.
     /// </summary>
-    [Collection("WrapperGenerator")]
     public class IdIfTests
     {
-        private static readonly string OutDir = AppDomain.CurrentDomain.BaseDirectory;
-
-        private static string Values(string name) => File.ReadAllText(Path.Combine(OutDir, "Data", "IdIf", name));
+        private static string Values(string name) => Data("IdIf/" + name);
 
         [Fact]
         public void ControllerAndTwoPdusGiveIdIfThatCompilesAndTheBusMessagesAndConnectorInTheTopology()
@@ -66,7 +57,7 @@ namespace VpuGenerator.Tests
             Assert.Equal(9u, transmitted.ProtocolDataUnitIdentifier);
 
             // The target PDU names are handle ids of the PDU router's configuration, which IdIf does not generate.
-            Compile(folder, "IdIf.c", "-DPduR_SpeedRx=0 -DPduR_LampTx=1");
+            Compile("-c -DPduR_SpeedRx=0 -DPduR_LampTx=1", folder, "IdIf.c");
             Directory.Delete(folder, true);
         }
 
@@ -84,62 +75,10 @@ namespace VpuGenerator.Tests
 
         private static ICodeGenerationArranger Arrange(string idIfValues)
         {
-            var messages = new List<IOffSimRawMessage>();
-            var controller = ComponentContainer.Default.InitiateLifeCycleForComponent<ICodeGenerationController>(messages, false);
             var manager = new ModuleManager();
-            ICodeGenerationArranger arranger = controller.CreateNeutralCodeGenerator();
-            arranger.AppendModuleConfiguration(Load(controller, manager, "/torneTec_VEOS/DsIdBusIf", idIfValues), false);
-            arranger.AppendModuleConfiguration(Load(controller, manager, "/torneTec_Sim/EcuC", Values("EcuCValues.arxml")), true);
+            ICodeGenerationArranger arranger = CodeGenerationRunner.Arrange(manager, idIfValues);
+            arranger.AppendModuleConfiguration(Load(manager, Values("EcuCValues.arxml")), true);
             return arranger;
-        }
-
-        private static IModule Load(ICodeGenerationController controller, ModuleManager manager, string definitionReference, string values)
-        {
-            string definition = Path.Combine(OutDir, "ModuleDefinitions", definitionReference.Substring(definitionReference.LastIndexOf('/') + 1) + ".arxml");
-            IModule module = WrapperGenerator.CreateNewModuleClass(definition, definitionReference, controller.SupportedCodeGeneratorMetaInfo[definitionReference], manager, out List<IMessage> messages);
-            Assert.Empty(messages);
-            var document = new XmlDocument();
-            document.LoadXml(values);
-            Assert.Equal(EnumImportExportResult.Ok, XmlImport.Import(document, module));
-            return module;
-        }
-
-        private static List<IGenerationResult> Generate(ICodeGenerationArranger arranger, string folder, out List<ISubmittedMessage> messages)
-        {
-            var submitted = new List<ISubmittedMessage>();
-            messages = submitted;
-            Action<object, ISubmittedMessage> collect = (sender, message) => submitted.Add(message);
-            Forwarder.Default.MessageForwarder.MessageSubmitted += collect;
-            try
-            {
-                return arranger.StartCodeGeneration(folder).ToList();
-            }
-            finally
-            {
-                Forwarder.Default.MessageForwarder.MessageSubmitted -= collect;
-            }
-        }
-
-        private static string NewFolder()
-        {
-            return Path.Combine(Path.GetTempPath(), "IdIfTests", Guid.NewGuid().ToString("N"));
-        }
-
-        private static void Compile(string folder, string file, string defines)
-        {
-            string include = Path.Combine(OutDir, "Tsm", "SimFiles", "HostPC_GCC", "include");
-            var start = new ProcessStartInfo("gcc", "-c -Wall -Werror " + defines + " -I\"" + include + "\" -I\"" + folder + "\" -o /dev/null \"" + Path.Combine(folder, file) + "\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardError = true,
-                RedirectStandardOutput = true
-            };
-            using (Process gcc = Process.Start(start))
-            {
-                string errors = gcc.StandardError.ReadToEnd();
-                gcc.WaitForExit();
-                Assert.True(gcc.ExitCode == 0, errors);
-            }
         }
     }
 }

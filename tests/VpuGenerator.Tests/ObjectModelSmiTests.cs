@@ -1,9 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using torneTec.Veos.Common.Libraries.VeosObjectModel;
 using torneTec.Veos.Common.Libraries.VeosObjectModel.Validation;
 using Xunit;
+using static VpuGenerator.Tests.CodeGenerationRunner;
 
 namespace VpuGenerator.Tests
 {
@@ -13,21 +13,14 @@ namespace VpuGenerator.Tests
     /// </summary>
     public class ObjectModelSmiTests
     {
-        private static readonly string DataDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Smi");
-
-        private static readonly string Controller = File.ReadAllText(Path.Combine(DataDirectory, "Controller.smi"));
+        private static readonly string Controller = Data("Smi/Controller.smi");
 
         /// <summary>
         /// Writes the model "Controller" (the given SMI file, its A2L, C and header files) to in/ and runs the program on it.
         /// </summary>
         private static int Build(ProgramRunner program, string smi)
         {
-            foreach (string file in new[] { "Controller.a2l", "Controller.c", "Controller.h", "Osim_VpuPorts.h" })
-            {
-                program.Write("in/" + file, File.ReadAllText(Path.Combine(DataDirectory, file)));
-            }
-
-            program.Write("in/Controller.smi", smi);
+            program.WriteController("Controller.smi", smi);
             return program.Run("-i in/Controller.smi");
         }
 
@@ -59,18 +52,7 @@ namespace VpuGenerator.Tests
                 }
 
                 // The frame is C the TSM's compiler takes, with the model's header and the VPU's port macros.
-                string include = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tsm", "SimFiles", "HostPC_GCC", "include");
-                var start = new ProcessStartInfo("gcc", "-std=c99 -Wall -Werror -fsyntax-only -I\"" + include + "\" -I\"" + program.PathOf("in") + "\" \"" + frame + "\"")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardError = true,
-                };
-                using (Process gcc = Process.Start(start))
-                {
-                    string errors = gcc.StandardError.ReadToEnd();
-                    gcc.WaitForExit();
-                    Assert.True(gcc.ExitCode == 0, errors);
-                }
+                Compile("-std=c99 -fsyntax-only", program.PathOf("in"), frame);
             }
         }
 

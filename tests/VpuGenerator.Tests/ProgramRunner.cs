@@ -36,6 +36,17 @@ namespace VpuGenerator.Tests
             return path;
         }
 
+        /// <summary>
+        /// Writes the model "Controller" of Data/Smi (its SMI, A2L, C and header files) to in/, the given file with the given text.
+        /// </summary>
+        public void WriteController(string file, string text)
+        {
+            foreach (string name in new[] { "Controller.smi", "Controller.a2l", "Controller.c", "Controller.h", "Osim_VpuPorts.h" })
+            {
+                this.Write("in/" + name, name == file ? text : CodeGenerationRunner.Data("Smi/" + name));
+            }
+        }
+
         public int Run(params string[] args)
         {
             var startInfo = new ProcessStartInfo("mono", "\"" + new Uri(typeof(VpuGeneratorMain).Assembly.CodeBase).LocalPath + "\" " + string.Join(" ", args))

@@ -5,34 +5,17 @@ using System.IO.Compression;
 using System.Linq;
 using System.Xml.Linq;
 using torneTec.Veos.Common.Components.SystemBuilder;
-using torneTec.Veos.Common.Libraries.VeosCore.ComponentFoundation;
-using torneTec.Veos.Common.Libraries.VeosTypes;
 using Xunit;
+using static VpuGenerator.Tests.CodeGenerationRunner;
 
 namespace VpuGenerator.Tests
 {
     /// <summary>
     /// The system builder's build of a VPU from a .smi with its model C file, through the BuildManager, into the .osa.
     /// </summary>
-    [Collection("BuildManager")]
     public class SystemBuilderTests
     {
-        private static readonly string DataDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Smi");
-
-        private static readonly string ModelSource = File.ReadAllText(Path.Combine(DataDirectory, "Controller.c"));
-
-        /// <summary>
-        /// Writes the model "Controller" (its SMI, A2L and header files and the given C file) to in/.
-        /// </summary>
-        private static void WriteModel(ProgramRunner files, string source)
-        {
-            foreach (string file in new[] { "Controller.smi", "Controller.a2l", "Controller.h", "Osim_VpuPorts.h" })
-            {
-                files.Write("in/" + file, File.ReadAllText(Path.Combine(DataDirectory, file)));
-            }
-
-            files.Write("in/Controller.c", source);
-        }
+        private static readonly string ModelSource = Data("Smi/Controller.c");
 
         /// <summary>
         /// Gets the names of the symbols of a module (C file) in the symbol table of the .osa's VPU "Controller".
@@ -52,7 +35,7 @@ namespace VpuGenerator.Tests
         {
             using (var program = new ProgramRunner())
             {
-                WriteModel(program, ModelSource);
+                program.WriteController("Controller.c", ModelSource);
 
                 // The lone VPU's unconnected ports are a warning, not a failure.
                 Assert.True(program.Run("-i in/Controller.smi") == 0, program.Output);
@@ -80,7 +63,7 @@ namespace VpuGenerator.Tests
         {
             using (var program = new ProgramRunner())
             {
-                WriteModel(program, ModelSource + "float32 Controller_Broken = ;\n");
+                program.WriteController("Controller.c", ModelSource + "float32 Controller_Broken = ;\n");
 
                 Assert.Equal(2, program.Run("-i in/Controller.smi"));
                 Assert.Matches("Controller.c:[0-9]+:[0-9]+: error:", program.Output);
@@ -95,8 +78,8 @@ namespace VpuGenerator.Tests
         {
             using (var files = new ProgramRunner())
             {
-                WriteModel(files, ModelSource);
-                ISystemBuilder systemBuilder = ComponentContainer.Default.InitiateLifeCycleForComponent<ISystemBuilder>(new List<IOffSimRawMessage>(), false);
+                files.WriteController("Controller.c", ModelSource);
+                ISystemBuilder systemBuilder = Component<ISystemBuilder>();
                 ISimulationSystemBuilder builder = systemBuilder.CreateSimulationSystemBuilder(files.PathOf("Controller.osa"));
                 builder.TargetDirectory = files.PathOf("src");
                 IVpuBuilder vpuBuilder = builder.AddNewVpuBuilder(files.PathOf("in/Controller.smi"));

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
@@ -12,9 +11,9 @@ using torneTec.Veos.Common.Libraries.BuilderTypes.CodeGeneration;
 using torneTec.Veos.Common.Libraries.BuilderTypes.VariableDescription;
 using torneTec.Veos.Common.Libraries.CodeGenerationBase.VariableDescription;
 using torneTec.Veos.Common.Libraries.VeosCore;
-using torneTec.Veos.Common.Libraries.VeosCore.ComponentFoundation;
 using torneTec.Veos.Common.Libraries.VeosTypes;
 using Xunit;
+using static VpuGenerator.Tests.CodeGenerationRunner;
 
 namespace VpuGenerator.Tests
 {
@@ -22,11 +21,8 @@ namespace VpuGenerator.Tests
     /// The variable description handler (007) as the system builder joins it: a VPU's A2L completed with the
     /// addresses of its symbol table, its TRC compiled into a TRZ; the A2L writer's address and section rules.
     /// </summary>
-    [Collection("BuildManager")]
     public class VariableDescriptionTests
     {
-        private static readonly string DataDirectory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Smi");
-
         private static readonly ITargetPlatform Platform = new BuildTargetPlatform(TargetSimulationConfigurations.Default.GetConfiguration("HostPC_GCC", true));
 
         /// <summary>
@@ -34,13 +30,8 @@ namespace VpuGenerator.Tests
         /// </summary>
         private static int Build(ProgramRunner program, string variableDescriptionFile, string variableDescription)
         {
-            foreach (string file in new[] { "Controller.c", "Controller.h", "Osim_VpuPorts.h" })
-            {
-                program.Write("in/" + file, File.ReadAllText(Path.Combine(DataDirectory, file)));
-            }
-
+            program.WriteController("Controller.smi", Data("Smi/Controller.smi").Replace("Controller.a2l", variableDescriptionFile));
             program.Write("in/" + variableDescriptionFile, variableDescription);
-            program.Write("in/Controller.smi", File.ReadAllText(Path.Combine(DataDirectory, "Controller.smi")).Replace("Controller.a2l", variableDescriptionFile));
             return program.Run("-i in/Controller.smi");
         }
 
@@ -57,7 +48,7 @@ namespace VpuGenerator.Tests
         /// </summary>
         private static IVariableDescriptionWriter CreateWriter(string a2lFile = null)
         {
-            var handler = ComponentContainer.Default.InitiateLifeCycleForComponent<IVariableDescriptionHandler>(new List<IOffSimRawMessage>(), false);
+            var handler = Component<IVariableDescriptionHandler>();
             return a2lFile == null
                 ? handler.CreateVariableDescriptionWriter(VariableDescriptionType.AsapMcd2Mc, Platform)
                 : handler.CreateVariableDescriptionWriter(new VariableDescriptionFileDescriptor(a2lFile, VariableDescriptionType.AsapMcd2Mc), Platform);
@@ -68,7 +59,7 @@ namespace VpuGenerator.Tests
         {
             using (var program = new ProgramRunner())
             {
-                Assert.True(Build(program, "Controller.a2l", File.ReadAllText(Path.Combine(DataDirectory, "Controller.a2l"))) == 0, program.Output);
+                Assert.True(Build(program, "Controller.a2l", Data("Smi/Controller.a2l")) == 0, program.Output);
 
                 using (ZipArchive osa = ZipFile.OpenRead(program.PathOf("Controller.osa")))
                 {
@@ -108,7 +99,7 @@ namespace VpuGenerator.Tests
         [Fact]
         public void VariableWhoseSymbolIsNotInTheSymbolTableGivesSymbolNameNotFoundMessage()
         {
-            string a2l = File.ReadAllText(Path.Combine(DataDirectory, "Controller.a2l")).Replace(
+            string a2l = Data("Smi/Controller.a2l").Replace(
                 "  /end MODULE",
                 "    /begin MEASUREMENT Gone \"\"\n      UBYTE NO_COMPU_METHOD 0 0 0 255\n      ECU_ADDRESS 0x0000 /* @MemoryAddress@Controller_Gone@ */\n    /end MEASUREMENT\n  /end MODULE");
             using (var program = new ProgramRunner())
