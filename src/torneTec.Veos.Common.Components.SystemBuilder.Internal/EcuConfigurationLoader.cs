@@ -7,6 +7,7 @@ using torneTec.CmnEcuConfigBaseServices;
 using torneTec.CmnEcuConfigBaseServices.Messages;
 using torneTec.Veos.Common.Components.SystemBuilder.ET;
 using torneTec.Veos.Common.Libraries.BuilderTypes.Collections;
+using torneTec.Veos.Common.Libraries.CodeGenerationBase;
 using torneTec.Veos.Common.Libraries.CodeGenerationBase.MetaData;
 using torneTec.Veos.Common.Plugins.XcpCodeGenerator.Definition;
 using Severity = torneTec.Veos.Common.Libraries.VeosTypes.Severity;
@@ -109,7 +110,7 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         public IDsXCP CreateXcp()
         {
             List<IMessage> messages;
-            IModule module = WrapperGenerator.CreateNewModuleClass(GetDefinitionFile(this.xcpDefinitionReference), this.xcpDefinitionReference, typeof(IDsXCP), this.moduleManager, out messages);
+            IModule module = WrapperGenerator.CreateNewModuleClass(ModuleConfigurationAccess.GetDefinitionFile(this.xcpDefinitionReference), this.xcpDefinitionReference, typeof(IDsXCP), this.moduleManager, out messages);
             if (module == null)
             {
                 throw new SystemBuilderException("The XCP service's module definition cannot be read: " + Describe(messages));
@@ -129,7 +130,7 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
         {
             XmlNode referenceNode = values["DEFINITION-REF"];
             string definitionReference = referenceNode == null ? string.Empty : referenceNode.InnerText.Trim();
-            string definitionFile = GetDefinitionFile(definitionReference);
+            string definitionFile = ModuleConfigurationAccess.GetDefinitionFile(definitionReference);
             if (!File.Exists(definitionFile))
             {
                 new ModuleConfigurationCannotBeLoadedMessage(Severity.Warning, valuesFile, definitionReference, "No module definition is shipped for it; it is left out.").Submit();
@@ -168,15 +169,6 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
             }
 
             return true;
-        }
-
-        /// <summary>
-        /// Gets the shipped definition file of a module: the last part of its definition reference names it.
-        /// </summary>
-        private static string GetDefinitionFile(string definitionReference)
-        {
-            string name = definitionReference.Substring(definitionReference.LastIndexOf('/') + 1);
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModuleDefinitions", name + ".arxml");
         }
 
         /// <summary>

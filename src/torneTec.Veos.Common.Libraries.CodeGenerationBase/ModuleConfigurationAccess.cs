@@ -57,6 +57,22 @@ namespace torneTec.Veos.Common.Libraries.CodeGenerationBase
 
         #endregion
 
+        #region Internal Methods
+
+        /// <summary>
+        /// Gets the shipped definition file of a module: the last part of its definition reference names it
+        /// (<c>ModuleDefinitions/&lt;Name&gt;.arxml</c> beside the program).
+        /// </summary>
+        /// <param name="definitionReference">The definition reference of the module.</param>
+        /// <returns>The path of the definition file.</returns>
+        internal static string GetDefinitionFile(string definitionReference)
+        {
+            string name = definitionReference.Substring(definitionReference.LastIndexOf('/') + 1);
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModuleDefinitions", name + ".arxml");
+        }
+
+        #endregion
+
         #region Private Methods
 
         /// <summary>
@@ -72,9 +88,7 @@ namespace torneTec.Veos.Common.Libraries.CodeGenerationBase
                 return null;
             }
 
-            string name = module.DefinitionReference.Substring(module.DefinitionReference.LastIndexOf('/') + 1);
-            string definition = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModuleDefinitions", name + ".arxml");
-            IModule copy = WrapperGenerator.CreateNewModuleClass(definition, module.DefinitionReference, interfaceType, new ModuleManager(), out List<IMessage> messages);
+            IModule copy = WrapperGenerator.CreateNewModuleClass(GetDefinitionFile(module.DefinitionReference), module.DefinitionReference, interfaceType, new ModuleManager(), out List<IMessage> messages);
             if (copy == null)
             {
                 return null;
