@@ -11,6 +11,9 @@ namespace VpuGenerator.Tests
             using (var program = new ProgramRunner())
             {
                 Assert.Equal(0, program.Run());
+                Assert.Contains("Version: " + typeof(torneTec.Veos.Common.Applications.VpuGenerator.VpuGeneratorMain).Assembly.GetName().Version, program.Output);
+                Assert.DoesNotContain("{0}", program.Output);
+                Assert.DoesNotContain("{1}", program.Output);
                 Assert.Contains("For help type -? or --help.", program.Output);
                 Assert.Contains("Argument -i (--input) is not optional.", program.Output);
                 Assert.Contains("--makefileoptions", program.Output);

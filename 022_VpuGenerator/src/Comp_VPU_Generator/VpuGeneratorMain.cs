@@ -48,7 +48,7 @@ namespace torneTec.Veos.Common.Applications.VpuGenerator
 
             try
             {
-                Console.WriteLine(Resources.StartupMessage);
+                Console.WriteLine(Resources.StartupMessage, typeof(VpuGeneratorMain).Assembly.GetName().Version, System.IO.File.GetLastWriteTime(typeof(VpuGeneratorMain).Assembly.Location).ToShortDateString());
 
                 VpuGeneratorComponent component = new VpuGeneratorComponent();
                 component.ConnectProvided();
