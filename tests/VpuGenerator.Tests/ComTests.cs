@@ -14,7 +14,8 @@ namespace VpuGenerator.Tests
 {
     /// <summary>
     /// The AUTOSAR Com code generator (011) through the controller: Com values with two sent I-PDUs, one carrying a
-    /// signal group, give Com.h/Com.c that compile beside the TSM stand-in's headers; checked mistakes give their message.
+    /// signal group, and a received I-PDU with deferred signal processing give Com.h/Com.c that compile beside the TSM
+    /// stand-in's headers; checked mistakes give their message.
     /// </summary>
     public class ComTests
     {

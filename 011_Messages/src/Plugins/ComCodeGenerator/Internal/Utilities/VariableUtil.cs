@@ -57,11 +57,11 @@ namespace torneTec.Veos.Common.Plugins.ComCodeGenerator.Internal.Utilities
         {
             CCodeVariableDefinitionStatement variable;
 
-            foreach(var ipdu in moduleView.Ipdus.OfType<ComTxIpdu>())
+            foreach(var ipdu in moduleView.Ipdus)
             {
                 if (ipdu.SignalProcessing != null && ipdu.SignalProcessing == EnumComIPduSignalProcessing.Deferred)
                 {
-                    if (ipdu.SignalRef.Any(signal => !String.IsNullOrEmpty(signal.Notification)))
+                    if (!(ipdu is ComTxIpdu) || ipdu.SignalRef.Any(signal => !String.IsNullOrEmpty(signal.Notification)))
                     {
                         codeFile.VariableDefinitions.Add(variable = new CCodeVariableDefinitionStatement(CCodeBaseType.Boolean,NameProvider(ipdu, VariableUtil.NameExtension.ConfirmFlag),
                             new CCodePrimitiveExpression(false)));
