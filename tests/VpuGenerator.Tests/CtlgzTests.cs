@@ -17,12 +17,12 @@ namespace VpuGenerator.Tests
     public class CtlgzTests
     {
         /// <summary>
-        /// The ECU configuration: Det, Sab, EcuM, SimFrame (two ports), Com, the idealized bus interface (a LIN controller, made FlexRay by the build test)
+        /// The ECU configuration: Det, Sab, EcuM, NvM (two blocks), SimFrame (two ports), Com, the idealized bus interface (a LIN controller, made FlexRay by the build test)
         /// with the EcuC it reads, the XCP service, an Os without definition.
         /// </summary>
         private static readonly string[] EcuConfiguration =
         {
-            "CodeGeneration/DetValues.arxml", "CodeGeneration/SabValues.arxml", "DemEcumNvm/EcuMValues.arxml", "Frame/DsSimFrame.arxml",
+            "CodeGeneration/DetValues.arxml", "CodeGeneration/SabValues.arxml", "DemEcumNvm/EcuMValues.arxml", "DemEcumNvm/NvMValues.arxml", "Frame/DsSimFrame.arxml",
             "Com/ComValues.arxml", "IdIf/DsIdBusIfValues.arxml", "IdIf/EcuCValues.arxml", "Ctlgz/DsXCP.arxml", "Ctlgz/Os.arxml",
         };
 
@@ -78,6 +78,10 @@ namespace VpuGenerator.Tests
 
                     idIf.Delete();
                     Add(zip, "EcuConfiguration/DsIdBusIfValues.arxml", values.Replace(">LIN<", ">FlexRay<"));
+
+                    // The RTE header of the NvM's software component, which the generated NvM_Rte_generated.h includes.
+                    Add(zip, "Rte_NvMSwc.h", "#include \"NvM_Cbk.h\"\nStd_ReturnType Rte_Call_Block2_JobFinished(uint8 id, NvM_RequestResultType result);\n" +
+                        "Std_ReturnType Rte_Call_Block3_JobFinished(uint8 id, NvM_RequestResultType result);\n");
                 }
 
                 // IdIf.c uses the handles of the PDU router's configuration, which is not generated.
@@ -107,11 +111,17 @@ namespace VpuGenerator.Tests
                     Assert.All(services, service => Assert.Contains("/begin EVENT \"Task10ms\" \"Task10ms\" 1 DAQ 255 10 6 0 /end EVENT", service));
                     Assert.Contains("SimulationTime", a2l);
 
-                    // The generic implementations (Det, EcuM, the Osim runtime) are in the VPU: the A2L has their addresses.
-                    XElement counter = XDocument.Load(osa.GetEntry("Vecu/Vecu.xml").Open()).Descendants("SymbolnameObj").Single(symbol => (string)symbol.Attribute("name") == "Det_ErrorCounter");
+                    // The generic implementations (Det, EcuM, NvM, the Osim runtime) are in the VPU: the A2L has their addresses.
+                    XElement[] symbols = XDocument.Load(osa.GetEntry("Vecu/Vecu.xml").Open()).Descendants("SymbolnameObj").ToArray();
+                    XElement counter = symbols.Single(symbol => (string)symbol.Attribute("name") == "Det_ErrorCounter");
                     string address = Regex.Match(a2l, @"NumberOfErrors\s.*?ECU_ADDRESS (0x[0-9A-Fa-f]+)", RegexOptions.Singleline).Groups[1].Value;
                     Assert.Equal(Convert.ToUInt64((string)counter.Element("AddressProperty"), 16), Convert.ToUInt64(address, 16));
                     Assert.NotEqual(0UL, Convert.ToUInt64(address, 16));
+
+                    // The second NVRAM block's NV data lies in NvM_NvBlockData behind the first block's 4 bytes.
+                    XElement blockData = symbols.Single(symbol => (string)symbol.Attribute("name") == "NvM_NvBlockData");
+                    string block3 = Regex.Match(a2l, @"NvBlockData_Block3\s.*?ECU_ADDRESS (0x[0-9A-Fa-f]+)", RegexOptions.Singleline).Groups[1].Value;
+                    Assert.Equal(Convert.ToUInt64((string)blockData.Element("AddressProperty"), 16) + 4, Convert.ToUInt64(block3, 16));
                 }
             }
         }
