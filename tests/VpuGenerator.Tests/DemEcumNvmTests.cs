@@ -64,7 +64,7 @@ namespace VpuGenerator.Tests
         {
             string folder = Generate(Values("NvM"), out List<string> files, out IGenerationResult result);
 
-            Assert.Equal(new[] { "NvM_Cbk.c", "NvM_Cfg.h", "NvM_Rte_generated.h" }, files);
+            Assert.Equal(new[] { "NvM.c", "NvM_Cbk.c", "NvM_Cfg.h", "NvM_Rte_generated.h" }, files);
             string callbacks = File.ReadAllText(Path.Combine(folder, "NvM_Cbk.c"));
             Assert.Contains("Rte_Call_Block2_JobFinished(ServiceId, JobResult)", callbacks);
             Assert.Contains("Rte_Call_Block3_JobFinished(ServiceId, JobResult)", callbacks);
