@@ -80,8 +80,7 @@ namespace VpuGenerator.Tests
                     Add(zip, "EcuConfiguration/DsIdBusIfValues.arxml", values.Replace(">LIN<", ">FlexRay<"));
 
                     // The RTE header of the NvM's software component, which the generated NvM_Rte_generated.h includes.
-                    Add(zip, "Rte_NvMSwc.h", "#include \"NvM_Cbk.h\"\nStd_ReturnType Rte_Call_Block2_JobFinished(uint8 id, NvM_RequestResultType result);\n" +
-                        "Std_ReturnType Rte_Call_Block3_JobFinished(uint8 id, NvM_RequestResultType result);\n");
+                    Add(zip, "Rte_NvMSwc.h", Data("DemEcumNvm/Rte_NvMSwc.h"));
                 }
 
                 // IdIf.c uses the handles of the PDU router's configuration, which is not generated.

@@ -70,9 +70,7 @@ namespace VpuGenerator.Tests
             Assert.Contains("Rte_Call_Block3_JobFinished(ServiceId, JobResult)", callbacks);
             Assert.Equal(new[] { "Block2", "Block3" }, result.AccessibleCodeSymbols.Groups.Select(group => group.ReadableName));
 
-            File.WriteAllText(Path.Combine(folder, "Rte_NvMSwc.h"), "#include \"NvM_Cbk.h\"\n" +
-                "Std_ReturnType Rte_Call_Block2_JobFinished(uint8 id, NvM_RequestResultType result);\n" +
-                "Std_ReturnType Rte_Call_Block3_JobFinished(uint8 id, NvM_RequestResultType result);\n");
+            File.WriteAllText(Path.Combine(folder, "Rte_NvMSwc.h"), Data("DemEcumNvm/Rte_NvMSwc.h"));
             Compile("-c", folder, "NvM_Cbk.c", Check(folder, "NvM_Cfg.h", "NvM_Rte_generated.h", "(NVM_TOTAL_NUM_OF_NVRAM_BLOCKS != 2) || (NVM_RTE_INTERFACE != STD_ON)"));
             Directory.Delete(folder, true);
         }
