@@ -7,7 +7,7 @@ using ATL;
 
 internal static unsafe partial class Module1
 {
-    [DllImport("dsddautosar20.dll", CallingConvention = CallingConvention.Cdecl, CharSet = CharSet.None, SetLastError = true, EntryPoint = "?Lookup@CMapStringToPtr@@QBEHPBDAAPAX@Z")]
+    [DllImport("dsddautosar20.dll", CallingConvention = CallingConvention.ThisCall, CharSet = CharSet.None, SetLastError = true, EntryPoint = "??ACMapStringToPtr@@QAEAAPAXPBD@Z")]
     [SuppressUnmanagedCodeSecurity]
     internal static extern void** akel(CMapStringToPtr* p0, sbyte* p1);
     internal static void acwf(DdCTranslatorImportStrategy* p, uint ComSpecHandle, DdCDomNode* pDOMNode)
