@@ -45,6 +45,7 @@ namespace torneTec.TargetLink.SWContainerImportExportHandler
 
 				foreach (string swc in Containers)
 				{
+					context = new torneTec.SystemDesk.ContainerManager.ContainerApi.Messages.StartContextMessage("DdContainer API Export").Submit();
 					//create the container for the swc
 					DdCContainer container = creator.createDdContainer(swc);
 
