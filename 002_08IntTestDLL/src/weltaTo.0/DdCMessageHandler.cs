@@ -357,6 +357,7 @@ namespace torneTec.TargetLink.SWContainerImportExportHandler
       message.ErrorCode = 0x210e;
       message.MessageText = "The following options are mandatory for the export of V-ECU implementation containers, but are not specified:\n";
       message.MessageText += string.Join("\n", missingOptions);
+      setErrorStatus(DDMsgType.DDMSG_FAILURE);
       message.MessageType = DDMsgType.DDMSG_FAILURE; 
 
       if (message != null)
@@ -371,6 +372,7 @@ namespace torneTec.TargetLink.SWContainerImportExportHandler
       message.ErrorCode = 0x210f;
       message.MessageText = "The value '" + optionValue + "' is not supported for the 'ContainerType' option. Supported values:\n";
       message.MessageText += string.Join("\n", supportedValues);
+      setErrorStatus(DDMsgType.DDMSG_FAILURE);
       message.MessageType = DDMsgType.DDMSG_FAILURE;
 
       if (message != null)
