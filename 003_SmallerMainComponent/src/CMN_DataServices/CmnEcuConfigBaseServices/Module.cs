@@ -651,7 +651,7 @@ namespace torneTec.CmnEcuConfigBaseServices
                 {
                     target = this.Root;
                 }
-                else if (reference.StartsWith(this.Root.QualifiedName))
+                else if (reference.StartsWith(this.Root.QualifiedName + "/"))
                 {
                     target = this.Root.GetContainerByRef(reference, this.Root.Containers);
                 }
@@ -670,7 +670,7 @@ namespace torneTec.CmnEcuConfigBaseServices
                                 target = module;
                                 break;
                             }
-                            else if (reference.StartsWith(module.QualifiedName))
+                            else if (reference.StartsWith(module.QualifiedName + "/"))
                             {
                                 target = module.GetContainerByRef(reference, module.Containers);
                                 break;
