@@ -98,7 +98,7 @@ namespace torneTec.CmnEcuConfigBaseServices
                     {
                         foreach (string subKey in this.refTable[mainKey])
                         {
-                            if (subKey.StartsWith(oldKey))
+                            if (subKey == oldKey || subKey.StartsWith(oldKey + "/"))
                             {
                                 if (!affectedItems.ContainsKey(mainKey))
                                 {
@@ -115,7 +115,7 @@ namespace torneTec.CmnEcuConfigBaseServices
                             this.RenameRefTableItem(module,
                                 mainKey,
                                 subKey,
-                                subKey.Replace(oldKey, key));
+                                key + subKey.Substring(oldKey.Length));
                         }
                     }
                 }
@@ -174,7 +174,7 @@ namespace torneTec.CmnEcuConfigBaseServices
                     {
                         foreach (string item in refTable[key])
                         {
-                            if (item.StartsWith(module.QualifiedName))
+                            if (item.StartsWith(module.QualifiedName + "/"))
                             {
                                 removeItems.Add(item);
                             }
@@ -214,7 +214,7 @@ namespace torneTec.CmnEcuConfigBaseServices
         /// <returns>true if module is available.</returns>
         public bool ContainsModule(Module module)
         {
-            return modules.ContainsKey(module.GetName());
+            return modules.ContainsKey(module.QualifiedName);
         }
 
         /// <summary>
@@ -232,7 +232,7 @@ namespace torneTec.CmnEcuConfigBaseServices
 
             // check if references of refined module definition are available and replace
             // if necessary:
-            if (!string.IsNullOrEmpty(module.RefinedModuleDefinition) && !definitionRef.StartsWith(module.RefinedModuleDefinition.ToLower()))
+            if (!string.IsNullOrEmpty(module.RefinedModuleDefinition) && !definitionRef.StartsWith(module.RefinedModuleDefinition, StringComparison.OrdinalIgnoreCase))
             {
                 string moddefPart = definitionRef.Remove(0, module.DefinitionReference.Length);
                 definitionRef = module.RefinedModuleDefinition + moddefPart;
@@ -276,7 +276,7 @@ namespace torneTec.CmnEcuConfigBaseServices
 
             // check if references of refined module definition are available and replace
             // if necessary:
-            if (!string.IsNullOrEmpty(module.RefinedModuleDefinition) && !definitionRef.StartsWith(module.RefinedModuleDefinition.ToLower()))
+            if (!string.IsNullOrEmpty(module.RefinedModuleDefinition) && !definitionRef.StartsWith(module.RefinedModuleDefinition, StringComparison.OrdinalIgnoreCase))
             {
                 string moddefPart = definitionRef.Remove(0, module.DefinitionReference.Length);
                 definitionRef = module.RefinedModuleDefinition + moddefPart;
@@ -395,7 +395,7 @@ namespace torneTec.CmnEcuConfigBaseServices
                 {
                     return allmodules[i];
                 }
-                else if (reference.StartsWith(moduleQN))
+                else if (reference.StartsWith(moduleQN + "/"))
                 {
                     return allmodules[i].GetReferenceTarget(reference);
                 }
