@@ -126,7 +126,10 @@ namespace torneTec.CmnEcuConfigBaseServices
         {
             if (this.root != null && this.root.CurrentOperationMode != OperationMode.NORMAL)
             {
-                this.value = tempValue;
+                if (this.isTempValueSet)
+                {
+                    this.value = tempValue;
+                }
                 this.isTempValueSet = false;
                 this.root.RemoveChangedParameters(this);
             }
