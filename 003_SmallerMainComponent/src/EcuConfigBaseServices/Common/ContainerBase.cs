@@ -102,6 +102,8 @@ namespace torneTec.CmnEcuConfigBaseServices
     public ContainerBase()
     {
       subContainers = new ContainerList(root);
+      customFileAttributes = new ApplyCancelList<CustomFileAttribute>(root);
+      customStringAttributes = new ApplyCancelList<CustomStringAttribute>(root);
     }
 
     /// <summary>
@@ -144,8 +146,14 @@ namespace torneTec.CmnEcuConfigBaseServices
         }
       }
 
+      customFileAttributes.Apply();
+      customStringAttributes.Apply();
+
       if (!string.IsNullOrEmpty(tempName))
+      {
         name = tempName;
+        tempName = string.Empty;
+      }
       if (!string.IsNullOrEmpty(tempDescription))
         description = tempDescription;
     }
@@ -591,7 +599,7 @@ namespace torneTec.CmnEcuConfigBaseServices
       }
       set
       {
-        if (description != value)
+        if (GetFocusedDescription() != value)
         {
           SetFocusedDescription(value);
           NotifyChanges();
