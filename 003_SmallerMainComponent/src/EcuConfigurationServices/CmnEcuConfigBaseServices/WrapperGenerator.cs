@@ -503,6 +503,7 @@ namespace torneTec.CmnEcuConfigBaseServices
       {
         valStr = new CodePrimitiveExpression("");
       }
+      constructor.Statements.Add(new CodeAssignStatement(cpr, valStr));
 
       cpr = new CodePropertyReferenceExpression(new CodeThisReferenceExpression(), "RefinedModuleDefinition");
       if (xmlModule["REFINED-MODULE-DEF-REF"] != null)
