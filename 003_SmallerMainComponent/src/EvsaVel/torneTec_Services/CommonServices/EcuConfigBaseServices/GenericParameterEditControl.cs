@@ -648,11 +648,12 @@ namespace torneTec.CmnEcuConfigBaseServices
         {
             if (this.currentNode.Container is Module)
             {
+                Module module = this.currentNode.Container as Module;
                 this.currentNode.Remove();
-                ModuleManager manager = (this.currentNode.Container as Module).GetModuleManager();
+                ModuleManager manager = module.GetModuleManager();
                 if (manager != null)
                 {
-                    manager.RemoveModule(this.currentNode.Container as Module);
+                    manager.RemoveModule(module);
                 }
                 this.propertyGrid1.SelectedObject = null;
             }
