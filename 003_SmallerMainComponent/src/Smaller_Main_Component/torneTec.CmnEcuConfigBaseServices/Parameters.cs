@@ -102,7 +102,7 @@ namespace torneTec.CmnEcuConfigBaseServices
 
             this.parameters = new List<ParameterBase>();
 
-            this.tempParameters = this.parameters;
+            this.tempParameters = new List<ParameterBase>(this.parameters);
         }
 
         /// <summary>
