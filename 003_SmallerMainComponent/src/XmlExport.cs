@@ -119,7 +119,7 @@ namespace torneTec.CmnEcuConfigBaseServices
 
 							parentElement = arPackageElement;
 
-							useSubPackages = false;
+							useSubPackages = true;
 
 						}
 						else
