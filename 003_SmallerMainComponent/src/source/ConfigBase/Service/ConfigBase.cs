@@ -341,7 +341,7 @@ namespace torneTec.CmnEcuConfigBaseServices
             }
             set
             {
-                if (!attributeName.Equals(value))
+                if (!attributeShadowName.Equals(value))
                 {
                     if ((root == null) || (root.CurrentOperationMode == EnumOperationModeType.Offline))
                     {
@@ -368,7 +368,7 @@ namespace torneTec.CmnEcuConfigBaseServices
             }
             set
             {
-                if (!attributeValue.Equals(value))
+                if (!attributeShadowValue.Equals(value))
                 {
                     if ((root == null) || (root.CurrentOperationMode == EnumOperationModeType.Offline))
                     {
