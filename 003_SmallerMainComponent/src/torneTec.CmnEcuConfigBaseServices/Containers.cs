@@ -214,24 +214,19 @@ namespace torneTec.CmnEcuConfigBaseServices
       T con = container as T;
 
       //get the container name
-      ContainerBase parent = null;
-      string name = string.Empty;
+      string name = con.GetName();
 
-      if (con.Parent is ContainerBase)
+      ContainerBase parent = con.Parent as ContainerBase;
+      while (parent != null)
       {
-        parent = con.Parent as ContainerBase;
-
-        if (parent.GetType().IsGenericType && parent.Parent is ContainerBase)
+        if (!parent.GetType().IsGenericType)
         {
-          name = (parent.Parent as ContainerBase).GetName();
+          name = parent.GetName() + "/" + name;
         }
+        parent = parent.Parent as ContainerBase;
       }
 
-      string absoluteRef;
-      if (string.IsNullOrEmpty(name))
-        absoluteRef = root.QualifiedName + "/" + con.GetName(); 
-      else
-        absoluteRef = root.QualifiedName + "/" + name + "/" + con.GetName();
+      string absoluteRef = root.QualifiedName + "/" + name;
 
       //update reference table
       if(desRefs.Length > 0 && Root != null)
@@ -412,7 +407,12 @@ namespace torneTec.CmnEcuConfigBaseServices
 
         if (index >= 0 && index < containers.Count)
         {
-          RemoveContainer(containers[index]);
+          IContainerHome o = containers[index];
+          RemoveContainer(o);
+          this.root.RemoveInTotalContainers(o);
+
+          DefinitionRefAttribute[] desRefs = (DefinitionRefAttribute[])(o.GetType().GetCustomAttributes(typeof(DefinitionRefAttribute), false));
+          removeRefTableItem(desRefs, o);
         }
       }
       catch
