@@ -32,7 +32,7 @@ namespace torneTec.CmnEcuConfigBaseServices
 
       for (int i = 0; i < collection.Count; i++)
       {
-        if (collection[i].Length > 1 && i > 0 && !collection[i].Value[collection[i].Value.Length - 1].Equals('-'))
+        if ((collection[i].Length > 1 || !char.IsDigit(collection[i].Value[0])) && i > 0 && !collection[i].Value[collection[i].Value.Length - 1].Equals('-'))
         {
           stringBuilder.Append("-");
         }
