@@ -446,6 +446,7 @@ namespace torneTec.Veos.Common.Components.BuildManager.Internal
       if(false == this.BuildValid)
       {
         this.StopBuildRequest = false;
+        bool compiled = false;
 
         try
         {
@@ -453,13 +454,17 @@ namespace torneTec.Veos.Common.Components.BuildManager.Internal
 
           this.CompileSources();
           this.ParseSymbolTable();
+          compiled = true;
 
-          this.buildValid = true;
           this.FinishBuild(BuildResultState.OK);
+          this.buildValid = true;
         }
         catch(Exception)
         {
-          this.FinishBuild(BuildResultState.Failed);
+          if(false == compiled)
+          {
+            this.FinishBuild(BuildResultState.Failed);
+          }
 
           throw;
         }
@@ -581,8 +586,19 @@ namespace torneTec.Veos.Common.Components.BuildManager.Internal
     public void MakeMakefile()
     {
       // Enter method only if current build is finished
-      this.reentranceGuard.WaitOne();
-      this.reentranceGuard.Reset();
+      while(true)
+      {
+        this.reentranceGuard.WaitOne();
+
+        lock(this.targetBuilderSynchronizationRoot)
+        {
+          if(this.reentranceGuard.WaitOne(0))
+          {
+            this.reentranceGuard.Reset();
+            break;
+          }
+        }
+      }
 
       BuildManagerComponent.ExecuteSynchronized(
         this.targetBuilderSynchronizationRoot,
