@@ -119,10 +119,9 @@ namespace torneTec.Veos.Common.Components.BuildManager.Internal
                     this.buildThread = new Thread(BuildCore.BuildThread);
                     this.buildThread.CurrentCulture = new CultureInfo("en-us");
                     this.buildThread.Priority = this.buildThreadPriority;
+                    this.buildState = BuildState.Busy;
                     this.buildThread.Start();
                 });
-
-            this.State = BuildState.Busy;
         }
 
         public void RebuildTargets()
@@ -142,14 +141,11 @@ namespace torneTec.Veos.Common.Components.BuildManager.Internal
 
         public void Stop()
         {
-            lock (BuildManagerSynchronizationRoot)
-            {
-                BuildState buildState = this.buildState;
+            BuildState buildState = this.State;
 
-                if (BuildState.Busy == buildState)
-                {
-                    BuildCore.StopBuildRequest = true;
-                }
+            if (BuildState.Busy == buildState)
+            {
+                BuildCore.StopBuildRequest = true;
             }
         }
 
@@ -163,11 +159,15 @@ namespace torneTec.Veos.Common.Components.BuildManager.Internal
 
             this.Stop();
 
+            Thread thread = BuildManagerComponent.ExecuteSynchronized(
+                BuildManagerSynchronizationRoot,
+                () => this.buildThread);
+            thread.Join((int)millisecondsTimeout);
+
             BuildManagerComponent.ExecuteSynchronized(
                 BuildManagerSynchronizationRoot,
                 () =>
                 {
-                    this.buildThread.Join((int)millisecondsTimeout);
                     if (this.BuildThreadRunning)
                     {
                         this.buildThread.Abort();
