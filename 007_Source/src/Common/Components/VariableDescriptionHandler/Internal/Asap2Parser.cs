@@ -7,13 +7,13 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Internal
     {
         #region Constants
 
-        private const string OptionalCStyleComment = @"([\t\r\n ]*/\*([^*]|[\r\n]|(\*+([^*/]|[\r\n])))*\*+/[\t\r\n ]*)?";
+        private const string OptionalCStyleComment = @"([\t\r\n ]*/\*([^*]|(\*+[^*/]))*\*+/[\t\r\n ]*)?";
         private const string OptionalWhitespace = @"[\t ]*";
         private const string Whitespace = @"[\t\r\n ]+";
         private const string Begin = @"/begin";
         private const string End = @"/end";
         private const string Identifier = @"[\w]+";
-        private const string LongIdentifier = "\"[\\w ]*\"";
+        private const string LongIdentifier = "\"[^\"]*\"";
         private const string BeginA2Ml = OptionalWhitespace
             + Begin + Whitespace + "A2ML"
             + OptionalCStyleComment + OptionalWhitespace;
@@ -86,6 +86,11 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Internal
             GetExpressions(section, out beginExpression, out endExpression);
             Match matchBegin = this.GetMatch(beginExpression);
             Match matchEnd = this.GetMatch(endExpression);
+            if (matchBegin == null || matchEnd == null)
+            {
+                return false;
+            }
+
             int index = this.Content.IndexOf(content, matchBegin.Index + matchBegin.Length, StringComparison.InvariantCulture);
             return index >= 0 && index < matchEnd.Index;
         }
