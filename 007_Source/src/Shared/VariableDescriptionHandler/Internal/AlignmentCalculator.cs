@@ -305,7 +305,8 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Internal
                     var structAlignment = GetMaxAlignment(typedef, targetBaseTypes);
                     foreach (XmlNode xn in components)
                     {
-                        var size = GetStructSize(xn, targetBaseTypes);
+                        var widthAttribute = xn.Attributes != null ? (XmlAttribute)xn.Attributes.GetNamedItem("Width") : null;
+                        var size = GetStructSize(xn, targetBaseTypes) * (widthAttribute != null ? Convert.ToUInt32(widthAttribute.Value) : 1u);
                         if (size < structAlignment)
                         {
                             size = structAlignment;
