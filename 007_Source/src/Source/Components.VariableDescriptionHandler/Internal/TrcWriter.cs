@@ -101,6 +101,8 @@ namespace torneTec.Veos.Common.Components.VariableDescriptionHandler.Internal
           StartInfo = psi
         };
         variableManagerProcess.Start();
+        variableManagerProcess.BeginOutputReadLine();
+        variableManagerProcess.BeginErrorReadLine();
         variableManagerProcess.WaitForExit();
 
         if (variableManagerProcess.ExitCode != 0)
