@@ -57,7 +57,10 @@ namespace torneTec.Veos.Common.Libraries.VeosObjectModel.Classes.Base
 		public override void NotifyDirtyFlag(object sender, PropertyChangedEventArgs propertyChangedEventArgs)
 		{
 			T reference = Reference;
-			reference.NotifyDirtyFlag(sender, propertyChangedEventArgs);
+			if (reference != null)
+			{
+				reference.NotifyDirtyFlag(sender, propertyChangedEventArgs);
+			}
 		}
 		#endregion
 
