@@ -167,7 +167,7 @@ namespace torneTec.Veos.Common.Libraries.VeosObjectModel.Classes
               severity = ConstraintSeverity.Error;
             }
 
-            if (this.Destinations.Any(element => element.Owner != null && element.Owner.Owner == this.Source.Owner.Owner))
+            if (this.sourceElement.Reference.Owner.Owner != null && this.Destinations.Any(element => element.Owner != null && element.Owner.Owner == this.sourceElement.Reference.Owner.Owner))
             {
               OffSimMessageForwarder.Submit(new VpuMustNotBeConnectedToItselfMessage(this.sourceElement.Reference.Owner.Owner.Name, this.sourceElement.Reference.Owner.Owner.Id, this.sourceElement.Reference.Owner.Name, this.sourceElement.Reference.Owner.Id), OffSimMessageType.Error);
               severity = ConstraintSeverity.Error;
@@ -375,8 +375,8 @@ namespace torneTec.Veos.Common.Libraries.VeosObjectModel.Classes
     {
       return (dataElement != null) && (dataElement.Owner != null)
           && ((dataElement.Owner is IScalarVpuPort && (((IScalarVpuPort)dataElement.Owner).Element == dataElement))
-          || (dataElement.Owner is IVectorialVpuPort && ((((IVectorialVpuPort)dataElement.Owner).Elements) != null) && ((((IVectorialVpuPort)dataElement.Owner).Elements).Contains(dataElement))
-          && this.CheckVpuPortReference(dataElement.Owner)));
+          || (dataElement.Owner is IVectorialVpuPort && ((((IVectorialVpuPort)dataElement.Owner).Elements) != null) && ((((IVectorialVpuPort)dataElement.Owner).Elements).Contains(dataElement))))
+          && this.CheckVpuPortReference(dataElement.Owner);
     }
 
     /// <summary>
