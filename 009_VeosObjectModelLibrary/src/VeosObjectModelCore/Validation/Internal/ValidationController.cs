@@ -114,6 +114,10 @@ namespace torneTec.Veos.Common.Libraries.VeosObjectModel.Internal.Validation
                         }
                     }
                 }
+                catch (ValidationException)
+                {
+                    throw;
+                }
                 catch (Exception ex)
                 {
                     throw new ValidationException("Internal error during validation.", ex);
