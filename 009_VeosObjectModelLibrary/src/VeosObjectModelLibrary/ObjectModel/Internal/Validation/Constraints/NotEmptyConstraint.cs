@@ -66,14 +66,18 @@ namespace torneTec.Veos.Common.Libraries.VeosObjectModel.Internal.Validation.Con
                               where !(null == o)
                               select o;
 
-            var validationContext = GetObjectLink();
-            var emptyCollErrMsg = new EmptyCollectionErrorMessage(validationContext.Item2,
-                validationContext.Item1,
-                CurrentOrder.PropertyName);
+            bool retVal = validValues.GetEnumerator().MoveNext();
+            if (!retVal)
+            {
+                var validationContext = GetObjectLink();
+                var emptyCollErrMsg = new EmptyCollectionErrorMessage(validationContext.Item2,
+                    validationContext.Item1,
+                    CurrentOrder.PropertyName);
 
-            this.AppendMessage(emptyCollErrMsg);
+                this.AppendMessage(emptyCollErrMsg);
+            }
 
-            return validValues.GetEnumerator().MoveNext();
+            return retVal;
         }
 
         private bool ValidateString(string value)
