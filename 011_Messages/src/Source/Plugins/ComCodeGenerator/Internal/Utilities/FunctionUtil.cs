@@ -215,6 +215,7 @@ namespace torneTec.Veos.Common.Plugins.ComCodeGenerator.Internal.Utilities
           };
           forElement.Statements.Add(new CCodeAssignStatement(new CCodeVariableReferenceExpression(VariableUtil.NameProvider(ipdu, VariableUtil.NameExtension.TmsGlobal)), CCodeAssignOperatorType.LogicalOrAssign,
             new CCodeArrayIndexerExpression(new CCodeVariableReferenceExpression(tmsTxArray), indexCounter)));
+          caseStatement.Statements.Add(new CCodeAssignStatement(new CCodeVariableReferenceExpression(VariableUtil.NameProvider(ipdu, VariableUtil.NameExtension.TmsGlobal)), CCodeAssignOperatorType.Assign, false));
           caseStatement.Statements.Add(forElement);
           caseStatement.Statements.Add(new CCodeBreakStatement());
         }
@@ -672,7 +673,7 @@ namespace torneTec.Veos.Common.Plugins.ComCodeGenerator.Internal.Utilities
         {
           CCodeVariableReferenceExpression delay = new CCodeVariableReferenceExpression(VariableUtil.NameProvider(ipdu, VariableUtil.NameExtension.DelayTimer));
           ICCodeExpression ifSecondArg = new CCodeBinaryOperatorExpression(delay, CCodeBinaryOperatorType.GreaterThan, 0);
-          tmsCheckGlobal.Condition = new CCodeBinaryOperatorExpression(triggerFlag, CCodeBinaryOperatorType.LogicalAnd, ifSecondArg);
+          tmsCheckGlobal.Condition = new CCodeBinaryOperatorExpression(triggerFlag, CCodeBinaryOperatorType.LogicalOr, ifSecondArg);
           pduCase.Statements.Add(new CCodeAssignStatement(delay, CCodeAssignOperatorType.Assign, DataTypeHelper.UIntToString(ipdu.MinimumDelayTimeFactor.Value)));
         }
 
