@@ -95,7 +95,7 @@ namespace torneTec.Veos.Common.Plugins.DapCodeGenerator
 					variableDescriptor.Offset.Add(new OffsetItem(dapSignal.DataType) { Count = offset });
 
 					offset =
-						offset + dapSignal.AccessIndex + (dapSignal.AccessIndex == 0 ? 1U : 0U);
+						offset + (uint)dapSignal.ArraySize + (dapSignal.ArraySize == 0 ? 1U : 0U);
 
 					variableDescriptor.Scaling = this.CreateScaling(dapSignal);
 				}
