@@ -118,18 +118,23 @@ namespace torneTec.Veos.Common.Plugins.DemCodeGenerator.Internal.CompileUnits
 
                 foreach (IDemEventParameter evParameter in dem.DemConfigSet.DemEventParameter)
                 {
+                    switchCase = null;
                     foreach (var cb in evParameter.DemCallbackEventStatusChanged)
                     {
                         if (!string.IsNullOrWhiteSpace(cb.DemCallbackEventStatusChangedFnc))
                         {
-                            switchCase = new CCodeSwitchCase(switchStatement, new CCodePrimitiveExpression(evParameter.DemEventID.ToString()));
+                            switchCase = switchCase ?? new CCodeSwitchCase(switchStatement, new CCodePrimitiveExpression(evParameter.DemEventID.ToString()));
                             switchCase.Statements.Add(
                                 new CCodeAssignStatement(
                                     new CCodeVariableReferenceExpression(result),
                                     CCodeAssignOperatorType.Assign,
                                     new CCodeFunctionInvokeExpression(cb.DemCallbackEventStatusChangedFnc, funcDef.Parameters["EventStatusOld"], funcDef.Parameters["EventStatusNew"])));
-                            switchCase.Statements.Add(new CCodeBreakStatement());
                         }
+                    }
+
+                    if (switchCase != null)
+                    {
+                        switchCase.Statements.Add(new CCodeBreakStatement());
                     }
                 }
 
@@ -171,11 +176,12 @@ namespace torneTec.Veos.Common.Plugins.DemCodeGenerator.Internal.CompileUnits
                 foreach (IDemDTCClass dtcClass in dem.DemConfigSet.DemDTCClass)
                 {
                     string objectDescriptiveDtcName = dtcClass.GetName();
+                    switchCase = null;
                     foreach (var cb in dtcClass.DemCallbackDTCStatusChanged)
                     {
                         if (!string.IsNullOrWhiteSpace(cb.DemCallbackDTCStatusChangedFnc))
                         {
-                            switchCase = new CCodeSwitchCase(switchStatement, new CCodePrimitiveExpression(dtcClass.DemDTC.ToString()));
+                            switchCase = switchCase ?? new CCodeSwitchCase(switchStatement, new CCodePrimitiveExpression(dtcClass.DemDTC.ToString()));
                             switchCase.Statements.Add(
                                 new CCodeAssignStatement(
                                     new CCodeVariableReferenceExpression(result),
@@ -185,8 +191,12 @@ namespace torneTec.Veos.Common.Plugins.DemCodeGenerator.Internal.CompileUnits
                                         funcDef.Parameters["DTC"],
                                         funcDef.Parameters["DTCStatusOld"],
                                         funcDef.Parameters["DTCStatusNew"])));
-                            switchCase.Statements.Add(new CCodeBreakStatement());
                         }
+                    }
+
+                    if (switchCase != null)
+                    {
+                        switchCase.Statements.Add(new CCodeBreakStatement());
                     }
                 }
 
