@@ -15,11 +15,13 @@ typedef struct EcuM_ConfigType_Tag EcuM_ConfigType;
 /* Identifies an EcuM user (EcuMUser). */
 typedef uint8 EcuM_UserType;
 
-/* The states of the EcuM (EcuM_CurrentState); ECUM_DEFAULT_SHUTDOWN_TARGET is ECUM_STATE_OFF or ECUM_STATE_RESET. */
+/* The states of the EcuM (EcuM_CurrentState); ECUM_DEFAULT_SHUTDOWN_TARGET is ECUM_STATE_SLEEP,
+   ECUM_STATE_OFF or ECUM_STATE_RESET. */
 #define ECUM_STATE_STARTUP_ONE 0x11u
 #define ECUM_STATE_STARTUP_TWO 0x12u
 #define ECUM_STATE_APP_RUN 0x32u
 #define ECUM_STATE_APP_POST_RUN 0x33u
+#define ECUM_STATE_SLEEP 0x50u
 #define ECUM_STATE_OFF 0x80u
 #define ECUM_STATE_RESET 0x90u
 

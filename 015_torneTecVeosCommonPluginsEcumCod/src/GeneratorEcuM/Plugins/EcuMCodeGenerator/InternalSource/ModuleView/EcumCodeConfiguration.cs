@@ -35,6 +35,9 @@ namespace torneTec.Veos.Common.Plugins.EcumCodeGenerator.Internal.ModuleView
                 case EnumEcuMDefaultState.EcuMStateReset:
                     DefaultShutdownTarget = "ECUM_STATE_RESET";
                     break;
+                case EnumEcuMDefaultState.EcuMStateSleep:
+                    DefaultShutdownTarget = "ECUM_STATE_SLEEP";
+                    break;
                 default:
                     throw new ArgumentOutOfRangeException();
             }
