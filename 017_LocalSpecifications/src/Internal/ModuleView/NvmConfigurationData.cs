@@ -68,11 +68,14 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.ModuleView
 
         private bool ValidateInternal()
         {
+            bool result = true;
+
             // Validation Rule: NVM_SIZE_STANDARD_JOB_QUEUE
             // - This parameter shall be equal to or greater than 0.
             if (this.CommonConfigurationData.NvmSizeStandardJobQueue < 0)
             {
                 new torneTec.Veos.Common.Plugins.NvmCodeGenerator.Messages.NegativeValueInConfigurationMessage("NvmSizeStandardJobQueue").Submit();
+                result = false;
             }
 
             // Validation Rule: NVM_SIZE_IMMEDIATE_JOB_QUEUE
@@ -80,6 +83,7 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.ModuleView
             if (this.CommonConfigurationData.NvmSizeImmediateJobQueue < 0)
             {
                 new torneTec.Veos.Common.Plugins.NvmCodeGenerator.Messages.NegativeValueInConfigurationMessage("NvmSizeImmediateJobQueue").Submit();
+                result = false;
             }
 
             // Validation Rule: NVM_MULTI_BLOCK_CALLBACK
@@ -88,6 +92,7 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.ModuleView
                 !CodeGenerationUtilities.IsCIdentifier(this.CommonConfigurationData.NvmMultiBlockCallback))
             {
                 new torneTec.Veos.Common.Plugins.NvmCodeGenerator.Messages.InvalidCIdentifierInConfigurationMessage("NvmMultiBlockCallback").Submit();
+                result = false;
             }
 
             // Validation Rule: NVM_RTE_BSW_COMP_NAME
@@ -96,6 +101,7 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.ModuleView
                 !CodeGenerationUtilities.IsCIdentifier(this.CommonConfigurationData.NvmRteBswCompName))
             {
                 new torneTec.Veos.Common.Plugins.NvmCodeGenerator.Messages.InvalidCIdentifierInConfigurationMessage("NvmRteBswCompName").Submit();
+                result = false;
             }
 
             // Validation Rule: NVM_MAX_NUM_OF_WRITE_RETRIES
@@ -103,6 +109,7 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.ModuleView
             if (this.CommonConfigurationData.NvmMaxNoOfWriteRetries < 0)
             {
                 new torneTec.Veos.Common.Plugins.NvmCodeGenerator.Messages.NegativeValueInConfigurationMessage("NvmMaxNoOfWriteRetries").Submit();
+                result = false;
             }
 
             // Validation Rule: NVM_CRC_NUM_OF_BYTES
@@ -110,6 +117,7 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.ModuleView
             if (this.MemoryBlocks.Any(item => item.BlockDescriptor.NvmBlockUseCrc) && this.CommonConfigurationData.NvmCrcNumOfBytes <= 0)
             {
                 new torneTec.Veos.Common.Plugins.NvmCodeGenerator.Messages.NonPositiveValueInConfigurationMessage("NvmCrcNumOfBytes").Submit();
+                result = false;
             }
 
             // Validation Rule: NVM_DATASET_SELECTION_BITS
@@ -120,6 +128,7 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.ModuleView
                 if ((0 > this.CommonConfigurationData.NvmDatasetSelectionBits) || (this.CommonConfigurationData.NvmDatasetSelectionBits > 8))
                 {
                     new torneTec.Veos.Common.Plugins.NvmCodeGenerator.Messages.InvalidIntervalInConfigurationMessage("NvmDatasetSelectionBits", 0, 8).Submit();
+                    result = false;
                 }
             }
             // Validation Rule: NVM_DATASET_SELECTION_BITS
@@ -130,6 +139,7 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.ModuleView
                 if (1 != this.CommonConfigurationData.NvmDatasetSelectionBits)
                 {
                     new torneTec.Veos.Common.Plugins.NvmCodeGenerator.Messages.InvalidValueInConfigurationMessage("NvmDatasetSelectionBits", 1).Submit();
+                    result = false;
                 }
             }
             // Validation Rule: NVM_DATASET_SELECTION_BITS
@@ -139,6 +149,7 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.ModuleView
                 if (0 != this.CommonConfigurationData.NvmDatasetSelectionBits)
                 {
                     new torneTec.Veos.Common.Plugins.NvmCodeGenerator.Messages.InvalidValueInConfigurationMessage("NvmDatasetSelectionBits", 0).Submit();
+                    result = false;
                 }
             }
 
@@ -150,11 +161,12 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.ModuleView
             if (countAll != countDistinct)
             {
                 new torneTec.Veos.Common.Plugins.NvmCodeGenerator.Messages.NonUniqueIdentifiersFoundMessage().Submit();
+                result = false;
             }
 
             // NvmBlockDescriptor member check moved to NbmBlockDescriptorConfiguration.
 
-            return true;
+            return result;
         }
     }
 }
