@@ -357,7 +357,7 @@ namespace torneTec.Veos.Common.Plugins.NvmCodeGenerator.Internal.CompileUnits
     private void AddCallBackFunctionDeclaration(
       string callBackFunctionName, bool isSingleBlockCallbackType, ref bool writeComment)
     {
-      if (string.IsNullOrWhiteSpace(callBackFunctionName))
+      if (IsNullValue(callBackFunctionName))
       {
         return;
       }
