@@ -138,6 +138,12 @@ namespace torneTec.Veos.Common.Components.SystemBuilder.Internal
                 foreach (ZipArchiveEntry entry in archive.Entries.Where(entry => entry.Name.Length > 0))
                 {
                     string path = Path.GetFullPath(Path.Combine(directory, entry.FullName));
+                    string root = Path.GetFullPath(directory).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                    if (!path.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+                    {
+                        throw new InvalidDataException("Its entry " + entry.FullName + " lies outside the folder it is unpacked into.");
+                    }
+
                     Directory.CreateDirectory(Path.GetDirectoryName(path));
                     entry.ExtractToFile(path, true);
                     unpackedFiles.Add(path);
