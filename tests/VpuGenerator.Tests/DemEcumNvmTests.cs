@@ -25,7 +25,9 @@ namespace VpuGenerator.Tests
         [Fact]
         public void DemValuesGiveConfigCallbacksAndRteHeaderWithBothEvents()
         {
-            string folder = Generate(Values("Dem"), out List<string> files, out _);
+            // Event2 has two status-changed callbacks: one case of the event calls both.
+            string statusChanged = Regex.Match(Values("Dem"), @"<CONTAINER>\s*<SHORT-NAME>StatusChanged<.*?</CONTAINER>", RegexOptions.Singleline).Value;
+            string folder = Generate(Values("Dem").Replace(statusChanged, statusChanged + statusChanged.Replace(">StatusChanged<", ">StatusChangedAgain<")), out List<string> files, out _);
 
             Assert.Equal(new[] { "DemCallback.c", "DemCallback.h", "DemConfig.c", "DemConfig.h", "Dem_Rte_generated.h" }, files);
             string config = File.ReadAllText(Path.Combine(folder, "DemConfig.h"));
@@ -53,9 +55,15 @@ namespace VpuGenerator.Tests
             Assert.Matches(new Regex(@"EcuM_AL_DriverInitOne\([^)]*\)\s*\{[^}]*NvM_Init\(\);[^}]*Dem_Init\(\);"), initList);
             Assert.Contains(result.AccessibleCodeSymbols.Variables, variable => variable.ReadableName == "NumberRunRequestsRefVar" && variable.SymbolName == "EcuM_CurrentNumberOfRunRequests");
 
-            File.WriteAllText(Path.Combine(folder, "Rte_EcuMSwc.h"), "#include \"Std_Types.h\"\nStd_ReturnType Rte_Switch_currentMode_currentMode(uint8 mode);\n");
+            string rte = "#include \"Std_Types.h\"\nStd_ReturnType Rte_Switch_currentMode_currentMode(uint8 mode);\n";
+            File.WriteAllText(Path.Combine(folder, "Rte_EcuMSwc.h"), rte);
             Compile("-c", folder, "EcuM_InitList.c", result.CodeFiles.Single(file => file.Name == "EcuM.c").FullPath, Check(folder, "EcuM_Cfg.h", "EcuM_Rte.h",
                 "(ECUM_DEV_ERROR_DETECT != STD_ON) || (ECUM_RUN_SELF_REQUEST_PERIOD != 10) || (ECUM_NUMBER_OF_USERS != 2) || (ECUM_DEFAULT_SHUTDOWN_TARGET != ECUM_STATE_RESET)"));
+            Directory.Delete(folder, true);
+
+            folder = Generate(Values("EcuM").Replace(">EcuMStateReset<", ">EcuMStateSleep<"), out files, out result);
+            File.WriteAllText(Path.Combine(folder, "Rte_EcuMSwc.h"), rte);
+            Compile("-c", folder, "EcuM_InitList.c", result.CodeFiles.Single(file => file.Name == "EcuM.c").FullPath, Check(folder, "EcuM_Cfg.h", "EcuM_Rte.h", "ECUM_DEFAULT_SHUTDOWN_TARGET != ECUM_STATE_SLEEP"));
             Directory.Delete(folder, true);
         }
 

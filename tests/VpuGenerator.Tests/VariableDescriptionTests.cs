@@ -156,5 +156,17 @@ namespace VpuGenerator.Tests
                 Assert.Single(a2l.Split('\n'), line => line.Contains("BYTE_ORDER"));
             }
         }
+
+        [Fact]
+        public void ModuleWhoseDescriptionHasPunctuationIsFound()
+        {
+            using (var files = new ProgramRunner())
+            {
+                string existing = files.Write("Vpu.a2l", "/begin PROJECT Vpu \"\"\n  /begin MODULE Vpu \"Vpu model, v1.0\"\n  /end MODULE\n/end PROJECT\n");
+                CreateWriter(existing).CreateResult(files.PathOf("Result.a2l"));
+
+                Assert.Contains("/begin MOD_PAR", File.ReadAllText(files.PathOf("Result.a2l")));
+            }
+        }
     }
 }
