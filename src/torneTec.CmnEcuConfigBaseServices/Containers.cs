@@ -407,12 +407,7 @@ namespace torneTec.CmnEcuConfigBaseServices
 
         if (index >= 0 && index < containers.Count)
         {
-          IContainerHome o = containers[index];
-          RemoveContainer(o);
-          this.root.RemoveInTotalContainers(o);
-
-          DefinitionRefAttribute[] desRefs = (DefinitionRefAttribute[])(o.GetType().GetCustomAttributes(typeof(DefinitionRefAttribute), false));
-          removeRefTableItem(desRefs, o);
+          Remove(containers[index]);
         }
       }
       catch
