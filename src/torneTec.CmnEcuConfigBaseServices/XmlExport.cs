@@ -90,6 +90,12 @@ namespace torneTec.CmnEcuConfigBaseServices
 						paths = module.QualifiedName.Split('/');
 					}
 
+					// A module without package goes to the default package, as in Module.CreateQualifiedName
+					if (paths.Take(paths.Length - 1).All(string.IsNullOrEmpty))
+					{
+						paths = new[] { "ECUC", paths[paths.Length - 1] };
+					}
+
 					#region Add sub packages
 
 					bool useSubPackages = false;

@@ -28,7 +28,7 @@ namespace torneTec.TargetLink.SWContainerImportExportHandler
             {
                 fileInfo = new FileInfo(ContainerSetPath);
             }
-            catch (System.ArgumentException)
+            catch (System.SystemException)
             {
                 DdCMessageHandler.Instance.throwInvalidContainerSetFilePathError();
                 return false;

@@ -50,6 +50,8 @@ namespace torneTec.Veos.Common.Libraries.VeosObjectModel.Classes
         {
           case VpuPortDirection.In:
             return ObjectModelResources.VectorialVpuPortIn;
+          case VpuPortDirection.InOut:
+            return ObjectModelResources.VpuPortInOut;
           case VpuPortDirection.Out:
             return ObjectModelResources.VectorialVpuPortOut;
           default:

@@ -64,6 +64,11 @@ namespace VpuGenerator.Tests
             IDet det = ImportDet(Xml(File.ReadAllText(Data("DetValues.arxml"))));
             XmlExport.Export(new[] { (Module)det }, out XmlDocument exported);
             AssertDetValues(ImportDet(Xml(exported.OuterXml)));
+
+            // A module without package is exported into the default package.
+            ((Module)det).ARPath = "/Det";
+            XmlExport.Export(new[] { (Module)det }, out exported);
+            Assert.Equal("/ECUC/Det", ((Module)ImportDet(Xml(exported.OuterXml))).QualifiedName);
         }
 
         [Fact]
